@@ -452,5 +452,17 @@ namespace VelraNia
         private System.Windows.Forms.Button _fBTN_PowerEventOn;
         private System.Windows.Forms.ComboBox _fComboBox_Language;
         private System.Windows.Forms.Panel _fpnT_BTN_9;
+
+        protected override void Dispose(bool disposing)
+        {
+            DeleteMultiTaskThread();
+            DeleteReceiveEventThread();
+
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -32,155 +32,7 @@ namespace VelraNia
             30, 31, 32, 33, 34, 35, 36, 37, 38, 39
         };
 
-        /// <summary>
-        /// Receive event thread to handle RD notify message.
-        /// </summary>
-        private void ReceiveEventThread()
-        {
-            // Local loop state; the m_ prefixes do not make these fields, and nothing outside this
-            // method can see or change them.
-            bool m_bIsExit = false;
-            uint m_nRetStatus = 99;
-            int m_nEventCount = 4;
-            // The array order fixes the wait index handled by the switch below: 0 kill, 1
-            // announcement, 2 success, 3 failure.
-            IntPtr[] m_arrEvents = new IntPtr[]{
-                m_hKillReceiveEvent,/// to kill receive event
-                m_hAnnouncementEvent,/// Annoncement receive event handle to update system status.
-                m_hSuccessedEvent,/// //PSM Operation successed event.
-                m_hFailedEvent,/// PSM Operation Failled event.
-            };
-            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, ">>>>");
 
-           
-            // Setup runs while holding m_ThreadLock. Monitor.Wait gives the lock up until another
-            // thread pulses it or five seconds pass, whichever comes first, so the setup steps
-            // below still run if no pulse ever arrives.
-            lock (m_ThreadLock)
-            {
-                Monitor.Wait(m_ThreadLock, TimeSpan.FromSeconds(5));
-                IsUnderlineInLocalHostname();
-                ///..Start background task to Search stations
-                StartBackgroundTask_SearchStations();
-                CreateUpdateStationIDThread();
-                GetLocalHotkeyFromReg();
-            }
-
-
-            // Only the kill signal ends the loop; after every other wake-up the thread goes
-            // straight back to waiting.
-            while (!m_bIsExit)
-            {
-                // With waitAll false and an infinite timeout, the call returns the index of a
-                // signalled handle. When several are signalled together, the lowest index is
-                // reported, so a pending kill takes precedence over the others.
-                m_nRetStatus = Win32API.WaitForMultipleObjects(m_nEventCount, m_arrEvents, false, -1);
-                // Return values outside 0 to 3 are not handled, and the loop simply waits again.
-                if (m_nRetStatus >= 0 && m_nRetStatus <= (m_nEventCount - 1))
-                {
-                    switch (m_nRetStatus)
-                    {
-                        case 0:/// Kill me signal
-                            m_bIsExit = true;
-                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Stop");
-                            break;
-
-                        case 1:///Announcement signal
-                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got Announcement");
-                            ////Update NxG status(IP,MAC,Status)
-                            StartBackgroundTask_UpdateStations();
-                            break;
-
-                        case 2: /// m_hSuccessedEvent
-                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got SuccessedEvent");
-                            // The flag passes the outcome of the operation: true here for success,
-                            // false in the failure case below.
-                            StartBackgroundTask_DeleteProgressBar(true);
-                            break;
-
-                        case 3: /// m_hFailedEvent
-                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got FailedEvent");
-                         
-                            StartBackgroundTask_DeleteProgressBar(false);
-                            break;
-
-                        default:
-                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "default");
-                            break;
-                    }
-                }
-               
-            }
-            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "<<<<");
-        }
-        /// <summary>
-        /// Announce PSM to do USB device searching. This command is an asynchronous function.
-        /// </summary>
-        private void SearchStations()
-        {
-            int nRet = -1;
-            int nErrorCode = 0;
-            string sMessege = string.Empty;
-
-            CommFun.TraceMethodInfo(METHOD_STATUS.BEGIN);
-            try
-            {
-                CommFun.DebugTrace(DEBUG_TAG.HIGHLIGHT, "est_search.....>");
-                // The search only starts the operation and returns at once; the stations found are
-                // reported later through the announcement event handled by the receive thread.
-                nRet = ServiceClientAPI.est_search( out nErrorCode);
-                if (nRet < 0)
-                {
-                    sMessege = string.Format("est_search, nRet = {0}, nErrorCode = {1}", nRet,nErrorCode);
-                    // Only the -3 result carries a meaningful nErrorCode, which is used as an
-                    // index into EST_ERROR_CODE_LIST_STR to add readable text to the message.
-                    if (nRet == -3)
-                    {
-                        sMessege = string.Format("est_search, nRet = {0}, nErrorCode = {1}\n{2}", nRet, nErrorCode,
-                            ServiceClientAPI.EST_ERROR_CODE_LIST_STR[nErrorCode]);
-                    }
-                    MessageBoxEx.Show(sMessege, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-                CommFun.DebugTrace(DEBUG_TAG.HIGHLIGHT, "est_search.....<");
-            }
-            catch (Exception ex)
-            {
-                sMessege = string.Format("SearchStations Exception = {0}", ex);
-                MessageBoxEx.Show(sMessege, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            CommFun.TraceMethodInfo(METHOD_STATUS.END);
-        }
-
-        /// <summary>
-        /// Get server count.
-        /// </summary>
-        private uint GetServerCount()
-        {
-            int nRet = -1;
-            string sMessege = string.Empty;
-
-            try
-            {
-                CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
-                // Stores the count in m_nPSMSize as well as returning it; ShowServerInfo bounds
-                // its loop on that field, not on the return value.
-                nRet = ServiceClientAPI.est_get_server_count(out m_nPSMSize);
-                if (nRet < 0)
-                {
-                    sMessege = string.Format("est_get_server_count, nRet = {0}", nRet);
-                    MessageBoxEx.Show(sMessege, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-                CommFun.DebugTrace(string.Format("Server Count = {0}, nRet = {1}", m_nPSMSize, nRet));
-                CommFun.TraceMethodInfo(METHOD_STATUS.END);
-            }
-            catch (Exception ex)
-            {
-                sMessege = string.Format("GetServerCount Exception = {0}", ex);
-                MessageBoxEx.Show(sMessege, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            // After a failed call or an exception, the current value of m_nPSMSize is returned.
-            return m_nPSMSize;
-        }
     
         /// <summary>
         /// Show NxG info(IP,MAC and name)
@@ -544,6 +396,308 @@ namespace VelraNia
                 CommFun.TraceMethodInfo(METHOD_STATUS.END);
             }
             return reVal;//not found
+        }
+
+        #region Update WMS Station ID
+
+
+        private void CreateUpdateStationIDThread()
+        {
+            m_bStopPollingStationID = false;
+            m_PollingStationIDThread = new Thread(PollingStationIDThread);
+            m_PollingStationIDThread.Name = "m_PollingStationIDThread";
+            m_PollingStationIDThread.Start();
+        }
+
+        private static void DeletePollingStationIDThread()
+        {
+            m_bStopPollingStationID = true;
+
+            lock (m_PollingLock)
+            {
+                Monitor.Pulse(m_PollingLock);
+            }
+
+            if (null != m_PollingStationIDThread)
+            {
+                if (!m_PollingStationIDThread.Join(200))
+                {
+                    m_PollingStationIDThread.Interrupt();
+                    m_PollingStationIDThread.Abort();
+                    CommFun.DebugTrace(DEBUG_TAG.THREAD, "PollingStationIDThread <<<<");
+                }
+            }
+
+        }
+
+        private void PollingStationIDThread()
+        {
+            CommFun.DebugTrace(DEBUG_TAG.THREAD, "PollingStationIDThread >>>>");
+            while (!m_bStopPollingStationID)
+            {
+                CommFun.DebugTrace(DEBUG_TAG.THREAD, "PollingStationIDThread Polling...");
+                this.UpdateAssignmentStationID();
+
+                lock (m_PollingLock)
+                {
+                    Monitor.Wait(m_PollingLock, TimeSpan.FromSeconds(60));
+                }
+            }
+            CommFun.DebugTrace(DEBUG_TAG.THREAD, "PollingStationIDThread <<<<");
+        }
+
+
+        public void UpdateAssignmentStationID()
+        {
+            lock (this.m_OperationLock)
+            {
+                this.UpdateWMSStationIDListReg();
+                this.SetDeviceAssignmentListStationID();
+            }
+        }
+        /// <summary>
+        /// Gets the WMS Station ID from the registry
+        /// </summary>
+        private void UpdateWMSStationIDListReg()
+        {
+            string sIDSTR = "Friendly Name";
+            string sSTATIONBib = "Station Hub";
+            string sROOT = "ROOT_HUB";
+            string sBib = string.Empty;
+            string sSubKey = string.Empty;
+            WMSStations _wmsstation = new WMSStations();
+            RegistryKey rkBib = Registry.LocalMachine;
+
+            int nIdx = 0;
+            try
+            {
+                CommFun.TraceMethodInfo(METHOD_STATUS.BEGIN);
+                this.m_StationRegList.Clear();
+
+                rkBib = rkBib.OpenSubKey("SOFTWARE\\Microsoft\\Windows MultiPoint Server\\Stations");
+
+                string[] strWMSSations = rkBib.GetSubKeyNames();
+
+                foreach (string c in strWMSSations)
+                {
+                    using (RegistryKey _SubKey = rkBib.OpenSubKey(c))
+                    {
+
+                        sSubKey = string.Empty;
+
+                        foreach (string strItem in _SubKey.GetValueNames())
+                        {
+                            if (string.Compare(string.Format("{0,-8}", strItem), sSTATIONBib) == 0)
+                            {
+                                sSubKey = _SubKey.GetValue(strItem).ToString();
+                                if (sSubKey.IndexOf(sROOT) > 0)
+                                {
+                                    nIdx = sSubKey.LastIndexOf("\\");
+                                    _wmsstation.MAC = sSubKey.Substring(nIdx + 1, sSubKey.Length - nIdx - 1);
+                                    if (_wmsstation.MAC.IndexOf("&") < 0 && _wmsstation.MAC.Length >= 8)
+                                    {
+                                        _wmsstation.StationID = _SubKey.GetValue(sIDSTR).ToString();
+                                        _wmsstation.MAC = _wmsstation.MAC.Substring(0, 8);
+
+                                        CommFun.DebugTrace(string.Format("{0,-8}: {1}, Friendly Name ID: {2}, MAC: {3}", strItem, sSubKey, _wmsstation.StationID, _wmsstation.MAC));
+                                        this.m_StationRegList.Add(_wmsstation);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+
+                CommFun.TraceMethodInfo(METHOD_STATUS.END);
+
+            }
+            catch (Exception e)
+            {
+                CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
+                CommFun.DebugTrace(string.Format("Exception = {0}", e));
+            }
+        }
+
+        private void SetDeviceAssignmentListStationID()
+        {
+            string _sMAC = string.Empty;
+            WMSStations _Station = new WMSStations();
+            string clienConnectionID = String.Empty;
+            try
+            {
+                CommFun.TraceMethodInfo(METHOD_STATUS.BEGIN);
+                for (int nRowIndex = 0; nRowIndex < MyCustomWinformControl.m_obtDeviceAssignlvi.TableModel.Rows.Count; nRowIndex++)
+                {
+                    clienConnectionID = MyCustomWinformControl.m_obtDeviceAssignlvi.TableModel.Rows[nRowIndex].Cells[6].Text;
+                    _sMAC = clienConnectionID.Replace(":", string.Empty);
+
+                    _sMAC = _sMAC.Substring(_sMAC.Length - 8, 8);
+                    _sMAC = _sMAC.TrimStart('0');
+
+                    for (int nStationIndex = 0; nStationIndex < this.m_StationRegList.Count; nStationIndex++)
+                    {
+                        _Station = this.m_StationRegList[nStationIndex];
+                        if (_Station.MAC.IndexOf(_sMAC) > -1
+                            && !string.IsNullOrEmpty(_Station.StationID)
+                            && _Station.StationID != MyCustomWinformControl.m_obtDeviceAssignlvi.TableModel.Rows[nRowIndex].Cells[5].Text)
+                        {
+                            if (0 == string.Compare(PreDefine.STR_CONNECTED, MyCustomWinformControl.m_obtDeviceAssignlvi.TableModel.Rows[nRowIndex].Cells[2].Text, true))
+                            {
+                                MyCustomWinformControl.m_obtDeviceAssignlvi.TableModel[nRowIndex, 5].Text = _Station.StationID;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
+                CommFun.DebugTrace(string.Format("Exception = {0}", e));
+            }
+            finally
+            {
+                CommFun.TraceMethodInfo(METHOD_STATUS.END);
+            }
+        }
+        #endregion
+
+        #region 3 hours work around
+
+        public void InitTimer()
+        {
+            m_TimerMappingStationID.Elapsed += new System.Timers.ElapsedEventHandler(this.OnMappingWMSStationEvent);
+        }
+
+        public void SetTimerForMappingyWMSStation()
+        {
+            if (EM_ASSOCIATION_FAIL_MODE.MODE_DISABLE != m_AssociationFailRecover.RecoverMode)
+            { 
+                CommFun.DebugTrace(DEBUG_TAG.HIGHLIGHT, "[CHKAssociation] OnMappingWMSStationEvent Start...");
+                CommFun.DebugTrace(DEBUG_TAG.HIGHLIGHT, string.Format("[CHKAssociation] OnMappingWMSStationEvent Interval {0}",m_AssociationFailRecover.PolliingTime*1000));
+                m_nTimerMappingStationCounter = 0;
+                m_TimerMappingStationID.Interval = m_AssociationFailRecover.PolliingTime * 1000;
+                m_TimerMappingStationID.Enabled = true;
+                m_TimerMappingStationID.Start();
+            }
+        }
+
+        public void StopTimerForMappingWMSStation()
+        {
+            this.m_TimerMappingStationID.Stop();
+            this.m_TimerMappingStationID.Enabled = false;
+            CommFun.DebugTrace(DEBUG_TAG.HIGHLIGHT, "[CHKAssociation] OnMappingWMSStationEvent Stop...");
+        }
+
+        private void OnMappingWMSStationEvent(Object sender, System.Timers.ElapsedEventArgs e)
+        {
+            StringBuilder _sServerExceptionMsg = new StringBuilder();
+
+            if (null == m_MultiTaskThread)
+            {
+                if (null == MyCustomWinformControl.m_ProgressBarWorker)
+                {
+                    CreateMappingWMSStationThread();
+                }
+
+            }
+            else
+            {
+                if(false == m_MultiTaskThread.IsAlive)
+                {
+                    CreateMappingWMSStationThread();
+                }
+                else
+                {
+                    if (null == MyCustomWinformControl.m_ProgressBarWorker)
+                    {
+                        CreateMappingWMSStationThread();
+                    }
+                }
+
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Static and readonly, so every lock taken on it, from any instance, uses the same
+        /// monitor.
+        /// </summary>
+        static readonly object m_PollingLock = new object();
+
+        /// <summary>
+        /// Static, so one instance is shared by all controls.
+        /// </summary>
+        private static AssociationFailRecover m_AssociationFailRecover = new AssociationFailRecover();
+
+        /// <summary>
+        /// This flag is static like the polling thread beside it, so one value is shared across all
+        /// instances; it starts false.
+        /// </summary>
+        private static bool m_bStopPollingStationID = false;
+        private static Thread m_PollingStationIDThread = null;
+
+        private int m_nTimerMappingStationCounter;
+        private static Thread m_MappingWMSStationThread;
+        public int m_nTotalResetConnection;
+
+        /// <summary>
+        /// A System.Timers.Timer starts disabled until Start is called or Enabled is set. Its
+        /// Elapsed event is raised on a thread-pool thread, so any handler must go through Invoke
+        /// before it touches controls.
+        /// </summary>
+        private System.Timers.Timer m_TimerMappingStationID = new System.Timers.Timer();
+        private List<WMSAssicationFailedStations> m_listAssociationFailedStation = new List<WMSAssicationFailedStations>();
+        private List<WMSAssicationFailedStations> m_listReTryAssociationFailedStation = new List<WMSAssicationFailedStations>();
+        /// <summary>
+        /// This flag starts true, unlike most flags in this class, which start false.
+        /// </summary>
+        public bool m_bStopMappingWMSStation = true;
+
+        /// <summary>
+        /// Entry point of start-up; the order of the steps below matters, as each later step reads
+        /// state an earlier one set.
+        /// </summary>
+        private void InitializeMember()
+        {
+            // Every busy or timeout message starts as closed, so the first such condition is free
+            // to show its message box.
+            m_bShowServiceBusyMessageIsClosed = true;
+            m_bShowNetworkBusyMessageIsClosed = true;
+            m_bShowOperationTimeoutMessageIsClosed = true;
+            m_bShowRemoteHostBusyMessageIsClosed = true;
+            m_bShowLocalHostBusyMessageIsClosed = true;
+            m_bShowFWUpdatingMessageIsClose = true;
+
+            m_sLocalDefRegHotkey = "";
+            m_sLocalHotkey = "";
+
+            // The PowerShell object is created early, but the session is opened only by
+            // InitializePowerShell as the last step of start-up.
+            m_CommPowerShell = new CommPowerShell();
+
+            // Both reader/writer locks exist before InitializeUI and the timer start, so any code
+            // those steps reach can take them.
+            m_rwGotNetSvrLock = new ReaderWriterLock();
+            m_rwActiveSvrLock = new ReaderWriterLock();
+
+            m_bAutomationFWUpdate = false;
+            m_bGUIAutomationFWUpdate = false;
+
+            // Builds styles and tables; the service client fields are set only after this returns.
+            InitializeUI();
+
+            //InitIialize Service client instance.
+            InitializeServiceClientMember();
+
+            //Display local computer
+            DisplayLocalComputer();
+
+            //InitTimer
+            InitTimer();
+
+            // Opening the session and importing the module is the last start-up step, after the
+            // timer is already running.
+            InitializePowerShell();
         }
     }
 }

@@ -5,10 +5,8 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using Microsoft.WindowsServerSolutions.Administration.ComputerManagement;
+using System.Runtime.InteropServices;
 using ObjectTable.Models;
-using ObjectTable.Rendering;
-using ObjectTable.EventArguments;
 using System.Diagnostics.CodeAnalysis;
 
 namespace VelraNia
@@ -768,181 +766,236 @@ namespace VelraNia
         #endregion UpdateDeviceAssignmentList
 
         #region UpdateHostPCList
-        private void UpdateHostPCList()
-        {
-            ObjectTable.Models.Row myRow;
-            ObjectTable.Models.Cell[] cells;
 
-            string sHostPC = string.Empty;
-            string sHotKey = string.Empty;
-
-            string newHostPC = string.Empty;
-            string newHotKey = string.Empty;
-
-            try
-            {
-                m_obtHostPClvi.BeginUpdate();
-                for (int i = 0; i < m_HostHotKey.Count; i++)
-                {
-                    newHostPC = m_HostHotKey[i].HostName;
-                    newHotKey = m_HostHotKey[i].HotKey;
-                    cells = new ObjectTable.Models.Cell[] {
-                            new ObjectTable.Models.Cell(newHostPC),
-                            new ObjectTable.Models.Cell(newHotKey)};
-
-                    bool bIsExist = false;
-                    for (int j = 0; j < m_obtHostPClvi.TableModel.Rows.Count; j++)
-                    {
-                        sHostPC = m_obtHostPClvi.TableModel.Rows[j].Cells[0].Text;
-                        sHotKey = m_obtHostPClvi.TableModel.Rows[j].Cells[1].Text;
-
-                        if (newHostPC == sHostPC)
-                        {
-                            bIsExist = true;
-
-                            if (newHotKey != sHotKey)
-                            {
-                                m_obtHostPClvi.TableModel[j, 1].Text = newHotKey;
-
-                                if (newHostPC == CommFun.GetLocalHostName())
-                                {
-                                    m_obtHostPClvi.TableModel[j, 0].CellStyle = m_cellLocalHostnameStyle;
-                                    m_sLocalHotkey = m_obtHostPClvi.TableModel[j, 1].Text;
-                                }
-                            }
-                        }
-                    }
-
-                    if (!bIsExist)
-                    {
-                        myRow = new ObjectTable.Models.Row();
-                        myRow.Cells.AddRange(cells);
-                        m_obtHostPClvi.TableModel.Rows.Add(myRow);
-
-                        if (newHostPC == CommFun.GetLocalHostName())
-                        {
-                            m_obtHostPClvi.TableModel[m_obtHostPClvi.TableModel.Rows.Count - 1, 0].CellStyle = m_cellLocalHostnameStyle;
-                            m_sLocalHotkey = m_obtHostPClvi.TableModel[m_obtHostPClvi.TableModel.Rows.Count - 1, 1].Text;
-                        }
-                    }
-                }
-                CheckHostPCItemIsExsit();
-                m_obtHostPClvi.EndUpdate();
-            }
-            catch (Exception err)
-            {
-                CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
-                CommFun.DebugTrace(string.Format("Exception= {0}", err));
-            }
-        }
-
-        private void CheckHostPCItemIsExsit()
-        {
-            string sHostPC = string.Empty;
-            try
-            {
-                for (int i = 0; i < m_obtHostPClvi.TableModel.Rows.Count; i++)
-                {
-                    bool bIsExist = false;
-                    for (int j = 0; j < m_HostHotKey.Count; j++)
-                    {
-                        sHostPC = m_obtHostPClvi.TableModel.Rows[i].Cells[0].Text;
-                        if (string.Compare(sHostPC, m_HostHotKey[j].HostName, true) == 0)
-                        {
-                            bIsExist = true;
-                        }
-                    }
-                    if (!bIsExist)
-                    {
-                        m_obtHostPClvi.TableModel.Rows.RemoveAt(i);
-                        i--;
-                    }
-                }
-                if (m_obtHostPClvi.TableModel.Selections.SelectedIndicies.Length == 0)
-                {
-                    m_ActiveHostName = m_obtHostPClvi.TableModel.Rows[0].Cells[0].Text;
-                    m_obtHostPClvi.TableModel.Selections.AddCell(0, 0);
-                }
-            }
-            catch (Exception err)
-            {
-                CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
-                CommFun.DebugTrace(string.Format("Exception= {0}", err));
-            }
-        }
         #endregion UpdateHostPCList
 
         #region Select Devcie
-        private List<NetUSBServers> GetSelectItem()
-        {
-            List<NetUSBServers> sNetUSBServers = new List<NetUSBServers>();
-            List<int> _CheckedtoSelectionsSafe = new List<int>();
-
-            int i = 0;
-
-            string strMac = string.Empty;
-            ulong uMac = 0;
-
-            _CheckedtoSelectionsSafe = GetCheckBox_CheckedToSelectionsSafe();
-
-            try
-            {
-                if (m_ActiveTable == TABLE_ID.SCAN)
-                {
-                    // Get select item from Scan Table
-                    for (int j = 0; j < _CheckedtoSelectionsSafe.Count; j++)
-                    {
-                        i = _CheckedtoSelectionsSafe[j];
-                        strMac = m_obtDeviceScanlvi.TableModel.Rows[i].Cells[9].Data.ToString();
-                        if (string.IsNullOrEmpty(strMac) == false)
-                        {
-                            uMac = Convert.ToUInt64(strMac);
-                            sNetUSBServers.Add(GetNetServerItem(uMac));
-                        }
-                    }
-                }
-                else if (m_ActiveTable == TABLE_ID.ASSIGNMENT)
-                {
-                    // Get select item from Assignment Table
-                    for (int j = 0; j < _CheckedtoSelectionsSafe.Count; j++)
-                    {
-                        i = _CheckedtoSelectionsSafe[j];
-                        strMac = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[10].Data.ToString();
-                        if (string.IsNullOrEmpty(strMac) == false)
-                        {
-                            uMac = Convert.ToUInt64(strMac);
-                            sNetUSBServers.Add(GetNetServerItem(uMac));
-                        }
-                    }
-                }
-            }
-            catch (Exception err)
-            {
-                CommFun.DebugTrace(string.Format("GetSelectItem {0} Exception.", err));
-            }
-
-            return sNetUSBServers;
-        }
         #endregion Select Devcie
 
         #region Hotkey
-        private void _fBTN_HotKey_Click(object sender, EventArgs e)
-        {
-            if (m_dlgSearchclient != null)
-            {
-                if(m_dlgSearchclient.m_Handle != IntPtr.Zero)
-                    m_dlgSearchclient.TopMost = false;
-            }
-            m_dlgHotkey = new Dlg_HotKey();
-            m_dlgHotkey.OnShowDialog();
-
-            if (m_dlgSearchclient != null)
-            { 
-                m_dlgSearchclient.TopMost = true;
-            }
-
-            m_dlgHotkey = null;
-        }
         #endregion Hotkey
+
+        //------------- Invoke -----------------------
+        public void SetAssign()
+        {
+            int nRet = -1;
+            int errCode;
+            string sErrorText = String.Empty;
+            IntPtr pLocalHost = IntPtr.Zero;
+            //is host name, but local
+            bool bAssignedLocalHost = m_SelHostName == CommFun.GetLocalHostName();
+            NetUSBServers businessObj = new NetUSBServers();
+
+            try
+            {
+                //has to reload each-time , because user may use Re-Scan button
+                businessObj = SetReadActiveNetSvrLock();
+                if (bAssignedLocalHost)
+                {
+                    nRet = ServiceClientAPI.est_assign(businessObj.MAC, out errCode);
+                }
+                else
+                {
+                    //set host name
+                    byte[] _HostName = System.Text.Encoding.Default.GetBytes(m_SelHostName + '\0');
+                    pLocalHost = Marshal.AllocHGlobal(_HostName.Length);
+                    Marshal.Copy(_HostName, 0, pLocalHost, _HostName.Length);
+                    nRet = ServiceClientAPI.est_assign_host_name(businessObj.MAC, pLocalHost, out errCode);
+                }
+
+                if (nRet < 0)
+                {
+                    sErrorText = String.Format("est_assign, nRet = {0}, nErrorCode = {1}, bAssignedLocalHost = {2}", nRet, errCode, bAssignedLocalHost);
+                    if (nRet == -3)
+                    {
+                        sErrorText = String.Format("est_assign, nRet = {0}, nErrorCode = {1}, bAssignedLocalHost = {2}\n{3}", nRet, errCode, bAssignedLocalHost, ServiceClientAPI.EST_ERROR_CODE_LIST_STR[errCode]);
+                    }
+                    MessageBoxEx.Show(sErrorText, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    StartBackgroundTask_DeleteProgressBar(false);
+                }
+            }
+            catch (Exception exp)
+            {
+                MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+            }
+            finally
+            {
+                //free global memory
+                Marshal.FreeHGlobal(pLocalHost);
+            }
+
+        }
+
+        public void ClearAssign()
+        {
+            int nRet = -1;
+            int errCode;
+            string sErrorText = String.Empty;
+            NetUSBServers businessObj = new NetUSBServers();
+
+            try
+            {
+                //has to reload each-time , because user may use Re-Scan button
+                businessObj = SetReadActiveNetSvrLock();
+                nRet = ServiceClientAPI.est_clear(businessObj.MAC, out errCode);
+                if (nRet < 0)
+                {
+                    sErrorText = String.Format("est_clear, nRet = {0}, nErrorCode = {1}", nRet, errCode);
+                    if (nRet == -3)
+                    {
+                        sErrorText = String.Format("est_clear, nRet = {0}, nErrorCode = {1}\n{2}", nRet, errCode, ServiceClientAPI.EST_ERROR_CODE_LIST_STR[errCode]);
+                    }
+                    MessageBoxEx.Show(sErrorText, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    StartBackgroundTask_DeleteProgressBar(false);
+                }
+            }
+            catch (Exception exp)
+            {
+                MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+            }
+
+        }
+
+        private int GetReturnFailedErrorcode()
+        {
+            int nRet = -1;
+            int errCode;
+            string sErrorText = String.Empty;
+            try
+            {
+                nRet = ServiceClientAPI.est_get_set_config_return_failed_error_code(out errCode);
+                if (nRet < 0)
+                {
+                    sErrorText = String.Format("est_get_set_config_return_failed_error_code, nRet = {0}, nErrorCode = {1}", nRet, errCode);
+                    MessageBoxEx.Show(sErrorText, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    CommFun.DebugTrace(String.Format("est_get_set_config_return_failed_error_code, nErrorCode = {0}", errCode));
+                }
+            }
+            catch (Exception exp)
+            {
+                errCode = 0; //0 failed
+                MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            return errCode;
+        }
+
+        public void StartBackgroundTask_UpdateStations()
+        {
+            try
+            {
+                if (m_UpdateStationsWorker != null && m_UpdateStationsWorker.CancellationPending)
+                {
+                    CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, "UpdateStations is CancellationPending, stop it .");
+                    StopBackgroundTask_UpdateStations();
+                }
+                else if (m_UpdateStationsWorker != null && m_UpdateStationsWorker.IsBusy)
+                {
+                    CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, "UpdateStations is Busy, return.");
+                    return;
+                }
+                if (m_SearchStationWorker != null && m_SearchStationWorker.IsBusy)
+                {
+                    CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, "SearchStations is Busy, return.");
+                    return;
+                }
+                if (m_DeleteProgressBarWorker != null && m_DeleteProgressBarWorker.IsBusy)
+                {
+                    CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, "DeleteProgressBar is Busy, return.");
+                    return;
+                }
+
+                m_UpdateStationsWorker = new BackgroundWorker();
+                m_UpdateStationsWorker.WorkerReportsProgress = true;
+                m_UpdateStationsWorker.WorkerSupportsCancellation = true;
+                m_UpdateStationsWorker.DoWork += new DoWorkEventHandler(
+                    (_, args) =>
+                    {
+                        try
+                        {
+                            //Background Task
+                            CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, "UpdateStations_Begin");
+                            this.Invoke(new InvokeMethodDelegate(StartBusyCursor));
+                            ShowServerInfo();
+                            this.Invoke(new InvokeMethodDelegate(UpdateDeviceScanList));
+                            this.Invoke(new InvokeMethodDelegate(UpdateDeviceAssignmentList));
+                            this.Invoke(new InvokeMethodDelegate(SetStatusBarSafe));
+                            this.Invoke(new InvokeMethodDelegate(ShowWMSHostInfo));
+                            if (m_ProgressBarWorker != null && m_ProgressBarWorker.IsBusy)
+                            {
+                                this.Invoke(new InvokeMethodSetEnableAllCheckBoxDelegate(SetCheckBox_ToEnabledAll), new object[] { TABLE_ID.ALL, false });
+                            }
+                            this.Invoke(new InvokeMethodDelegate(StopBusyCursor));
+                            this.Invoke(new InvokeMethodDelegate(IsDeviceFailedItem));
+                            this.Invoke(new InvokeMethodDelegate(IsFWAutoUpdating));
+                            CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, "UpdateStations_End");
+                        }
+                        catch (Exception exp)
+                        {
+                            CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, String.Format("UpdateStations Exception= {0}", exp));
+                        }
+                    });
+                m_UpdateStationsWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
+                    (_, args) =>
+                    {
+                        if (args.Cancelled)
+                        {
+                            //Cancel BackgroundWorker (override the waiting time)
+                            CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, "UpdateStations Canceled");
+                            StopBackgroundTask_UpdateStations();
+                        }
+                        else if (args.Error != null)
+                        {
+                            CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, String.Format("UpdateStations Error: {0}", args.Error.Message));
+                            StopBackgroundTask_UpdateStations();
+                        }
+                        else
+                        {
+                            CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, "UpdateStations Done");
+                        }
+                    });
+                m_UpdateStationsWorker.RunWorkerAsync();
+            }
+            catch (Exception exp)
+            {
+                CommFun.DebugTrace(DEBUG_TAG.BACKGROUND, String.Format("UpdateStations Exception= {0}", exp));
+            }
+        }
+
+        /// <summary>
+        /// Unlike the _All variants, this version does not test row counts. Select All and Unselect
+        /// All appear whenever the scan or assignment table is active, and Search always appears.
+        /// </summary>
+        private void AddGerericTaskGroupItem_Normal(Panel GroupPanel)
+        {
+            if (GroupPanel == _fpanelR_Top)
+            {
+                _fpanelR_Top.Controls.Add(_fpanelGeneralTaskItemLabel);
+                AddTaskButton(_fpanelR_Top, _fpnT_BTN_1, _fBTN_Search);
+
+                if (m_ActiveTable == TABLE_ID.SCAN || m_ActiveTable == TABLE_ID.ASSIGNMENT)
+                {
+                    AddTaskButton(_fpanelR_Top, _fpnT_BTN_2, _fBTN_SelectAll);
+                    AddTaskButton(_fpanelR_Top, _fpnT_BTN_3, _fBTN_UnSelectAll);
+                }
+            }
+            else
+            {
+                _fpanelR_Bottom.Controls.Add(_fpanelGeneralTaskItemLabel);
+                AddTaskButton(_fpanelR_Bottom, _fpnB_BTN_1, _fBTN_Search);
+                if (m_ActiveTable == TABLE_ID.SCAN || m_ActiveTable == TABLE_ID.ASSIGNMENT)
+                {
+                    AddTaskButton(_fpanelR_Bottom, _fpnB_BTN_2, _fBTN_SelectAll);
+                    // In the bottom group, Unselect All goes to _fpnB_BTN_4 here, while the other
+                    // overloads use _fpnB_BTN_3.
+                    AddTaskButton(_fpanelR_Bottom, _fpnB_BTN_4, _fBTN_UnSelectAll);
+                }
+            }
+
+        }
     }
 }

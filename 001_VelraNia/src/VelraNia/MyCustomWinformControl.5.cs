@@ -960,6 +960,178 @@ namespace VelraNia
         Invoke(new InvokeMethodDelegate(this.SetTaskButtonUISafe));
     }
     #endregion
+
+        private void UpdateHostPCList()
+        {
+            ObjectTable.Models.Row myRow;
+            ObjectTable.Models.Cell[] cells;
+
+            string sHostPC = string.Empty;
+            string sHotKey = string.Empty;
+
+            string newHostPC = string.Empty;
+            string newHotKey = string.Empty;
+
+            try
+            {
+                m_obtHostPClvi.BeginUpdate();
+                for (int i = 0; i < m_HostHotKey.Count; i++)
+                {
+                    newHostPC = m_HostHotKey[i].HostName;
+                    newHotKey = m_HostHotKey[i].HotKey;
+                    cells = new ObjectTable.Models.Cell[] {
+                            new ObjectTable.Models.Cell(newHostPC),
+                            new ObjectTable.Models.Cell(newHotKey)};
+
+                    bool bIsExist = false;
+                    for (int j = 0; j < m_obtHostPClvi.TableModel.Rows.Count; j++)
+                    {
+                        sHostPC = m_obtHostPClvi.TableModel.Rows[j].Cells[0].Text;
+                        sHotKey = m_obtHostPClvi.TableModel.Rows[j].Cells[1].Text;
+
+                        if (newHostPC == sHostPC)
+                        {
+                            bIsExist = true;
+
+                            if (newHotKey != sHotKey)
+                            {
+                                m_obtHostPClvi.TableModel[j, 1].Text = newHotKey;
+
+                                if (newHostPC == CommFun.GetLocalHostName())
+                                {
+                                    m_obtHostPClvi.TableModel[j, 0].CellStyle = m_cellLocalHostnameStyle;
+                                    m_sLocalHotkey = m_obtHostPClvi.TableModel[j, 1].Text;
+                                }
+                            }
+                        }
+                    }
+
+                    if (!bIsExist)
+                    {
+                        myRow = new ObjectTable.Models.Row();
+                        myRow.Cells.AddRange(cells);
+                        m_obtHostPClvi.TableModel.Rows.Add(myRow);
+
+                        if (newHostPC == CommFun.GetLocalHostName())
+                        {
+                            m_obtHostPClvi.TableModel[m_obtHostPClvi.TableModel.Rows.Count - 1, 0].CellStyle = m_cellLocalHostnameStyle;
+                            m_sLocalHotkey = m_obtHostPClvi.TableModel[m_obtHostPClvi.TableModel.Rows.Count - 1, 1].Text;
+                        }
+                    }
+                }
+                CheckHostPCItemIsExsit();
+                m_obtHostPClvi.EndUpdate();
+            }
+            catch (Exception err)
+            {
+                CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
+                CommFun.DebugTrace(string.Format("Exception= {0}", err));
+            }
+        }
+
+        private void CheckHostPCItemIsExsit()
+        {
+            string sHostPC = string.Empty;
+            try
+            {
+                for (int i = 0; i < m_obtHostPClvi.TableModel.Rows.Count; i++)
+                {
+                    bool bIsExist = false;
+                    for (int j = 0; j < m_HostHotKey.Count; j++)
+                    {
+                        sHostPC = m_obtHostPClvi.TableModel.Rows[i].Cells[0].Text;
+                        if (string.Compare(sHostPC, m_HostHotKey[j].HostName, true) == 0)
+                        {
+                            bIsExist = true;
+                        }
+                    }
+                    if (!bIsExist)
+                    {
+                        m_obtHostPClvi.TableModel.Rows.RemoveAt(i);
+                        i--;
+                    }
+                }
+                if (m_obtHostPClvi.TableModel.Selections.SelectedIndicies.Length == 0)
+                {
+                    m_ActiveHostName = m_obtHostPClvi.TableModel.Rows[0].Cells[0].Text;
+                    m_obtHostPClvi.TableModel.Selections.AddCell(0, 0);
+                }
+            }
+            catch (Exception err)
+            {
+                CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
+                CommFun.DebugTrace(string.Format("Exception= {0}", err));
+            }
+        }
+
+        private List<NetUSBServers> GetSelectItem()
+        {
+            List<NetUSBServers> sNetUSBServers = new List<NetUSBServers>();
+            List<int> _CheckedtoSelectionsSafe = new List<int>();
+
+            int i = 0;
+
+            string strMac = string.Empty;
+            ulong uMac = 0;
+
+            _CheckedtoSelectionsSafe = GetCheckBox_CheckedToSelectionsSafe();
+
+            try
+            {
+                if (m_ActiveTable == TABLE_ID.SCAN)
+                {
+                    // Get select item from Scan Table
+                    for (int j = 0; j < _CheckedtoSelectionsSafe.Count; j++)
+                    {
+                        i = _CheckedtoSelectionsSafe[j];
+                        strMac = m_obtDeviceScanlvi.TableModel.Rows[i].Cells[9].Data.ToString();
+                        if (string.IsNullOrEmpty(strMac) == false)
+                        {
+                            uMac = Convert.ToUInt64(strMac);
+                            sNetUSBServers.Add(GetNetServerItem(uMac));
+                        }
+                    }
+                }
+                else if (m_ActiveTable == TABLE_ID.ASSIGNMENT)
+                {
+                    // Get select item from Assignment Table
+                    for (int j = 0; j < _CheckedtoSelectionsSafe.Count; j++)
+                    {
+                        i = _CheckedtoSelectionsSafe[j];
+                        strMac = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[10].Data.ToString();
+                        if (string.IsNullOrEmpty(strMac) == false)
+                        {
+                            uMac = Convert.ToUInt64(strMac);
+                            sNetUSBServers.Add(GetNetServerItem(uMac));
+                        }
+                    }
+                }
+            }
+            catch (Exception err)
+            {
+                CommFun.DebugTrace(string.Format("GetSelectItem {0} Exception.", err));
+            }
+
+            return sNetUSBServers;
+        }
+
+        private void _fBTN_HotKey_Click(object sender, EventArgs e)
+        {
+            if (m_dlgSearchclient != null)
+            {
+                if(m_dlgSearchclient.m_Handle != IntPtr.Zero)
+                    m_dlgSearchclient.TopMost = false;
+            }
+            m_dlgHotkey = new Dlg_HotKey();
+            m_dlgHotkey.OnShowDialog();
+
+            if (m_dlgSearchclient != null)
+            { 
+                m_dlgSearchclient.TopMost = true;
+            }
+
+            m_dlgHotkey = null;
+        }
     }
 
 

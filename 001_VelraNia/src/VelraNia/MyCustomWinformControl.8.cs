@@ -404,37 +404,6 @@ namespace VelraNia
             }
         }
 
-        /// <summary>
-        /// Unlike the _All variants, this version does not test row counts. Select All and Unselect
-        /// All appear whenever the scan or assignment table is active, and Search always appears.
-        /// </summary>
-        private void AddGerericTaskGroupItem_Normal(Panel GroupPanel)
-        {
-            if (GroupPanel == _fpanelR_Top)
-            {
-                _fpanelR_Top.Controls.Add(_fpanelGeneralTaskItemLabel);
-                AddTaskButton(_fpanelR_Top, _fpnT_BTN_1, _fBTN_Search);
-
-                if (m_ActiveTable == TABLE_ID.SCAN || m_ActiveTable == TABLE_ID.ASSIGNMENT)
-                {
-                    AddTaskButton(_fpanelR_Top, _fpnT_BTN_2, _fBTN_SelectAll);
-                    AddTaskButton(_fpanelR_Top, _fpnT_BTN_3, _fBTN_UnSelectAll);
-                }
-            }
-            else
-            {
-                _fpanelR_Bottom.Controls.Add(_fpanelGeneralTaskItemLabel);
-                AddTaskButton(_fpanelR_Bottom, _fpnB_BTN_1, _fBTN_Search);
-                if (m_ActiveTable == TABLE_ID.SCAN || m_ActiveTable == TABLE_ID.ASSIGNMENT)
-                {
-                    AddTaskButton(_fpanelR_Bottom, _fpnB_BTN_2, _fBTN_SelectAll);
-                    // In the bottom group, Unselect All goes to _fpnB_BTN_4 here, while the other
-                    // overloads use _fpnB_BTN_3.
-                    AddTaskButton(_fpanelR_Bottom, _fpnB_BTN_4, _fBTN_UnSelectAll);
-                }
-            }
-
-        }
 
         /// <summary>
         /// Same board-type slot shift as the _All wrapper, used for the full task list at the end

@@ -208,16 +208,5 @@ namespace VelraNia
             m_AssociationFailRecover.GetRecoverMode();
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            DeleteMultiTaskThread();
-            DeleteReceiveEventThread();
-
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -147,52 +147,6 @@ namespace VelraNia
             this.splitContainerLT_LeftRight.Panel1Collapsed = true;
         }
 
-        /// <summary>
-        /// Entry point of start-up; the order of the steps below matters, as each later step reads
-        /// state an earlier one set.
-        /// </summary>
-        private void InitializeMember()
-        {
-            // Every busy or timeout message starts as closed, so the first such condition is free
-            // to show its message box.
-            m_bShowServiceBusyMessageIsClosed = true;
-            m_bShowNetworkBusyMessageIsClosed = true;
-            m_bShowOperationTimeoutMessageIsClosed = true;
-            m_bShowRemoteHostBusyMessageIsClosed = true;
-            m_bShowLocalHostBusyMessageIsClosed = true;
-            m_bShowFWUpdatingMessageIsClose = true;
-
-            m_sLocalDefRegHotkey = "";
-            m_sLocalHotkey = "";
-
-            // The PowerShell object is created early, but the session is opened only by
-            // InitializePowerShell as the last step of start-up.
-            m_CommPowerShell = new CommPowerShell();
-
-            // Both reader/writer locks exist before InitializeUI and the timer start, so any code
-            // those steps reach can take them.
-            m_rwGotNetSvrLock = new ReaderWriterLock();
-            m_rwActiveSvrLock = new ReaderWriterLock();
-
-            m_bAutomationFWUpdate = false;
-            m_bGUIAutomationFWUpdate = false;
-
-            // Builds styles and tables; the service client fields are set only after this returns.
-            InitializeUI();
-
-            //InitIialize Service client instance.
-            InitializeServiceClientMember();
-
-            //Display local computer
-            DisplayLocalComputer();
-
-            //InitTimer
-            InitTimer();
-
-            // Opening the session and importing the module is the last start-up step, after the
-            // timer is already running.
-            InitializePowerShell();
-        }
 
         /// <summary>
         /// Opens the session first and imports the module into it; ImportWMSModule is called only
@@ -772,5 +726,191 @@ namespace VelraNia
         #endregion //Client_Service_Init
 
 #endregion //Member Function
+
+        /// <summary>
+        /// Resets per-session state and then builds the UI. InitializeUI runs after the PowerShell
+        /// helper and the two locks are created, and InitializeServiceClientMember runs last, after
+        /// the UI is in place.
+        /// </summary>
+        private void InitializeMember() {
+            // Each of these flags records that its message box is currently closed. Starting them
+            // all true lets the first busy, timeout or firmware event show its message.
+            m_bShowServiceBusyMessageIsClosed = true;
+            m_bShowNetworkBusyMessageIsClosed = true;
+            m_bShowOperationTimeoutMessageIsClosed = true;
+            m_bShowRemoteHostBusyMessageIsClosed = true;
+            m_bShowLocalHostBusyMessageIsClosed = true;
+            m_bShowFWUpdatingMessageIsClose = true;
+            // Empty strings mean no hotkey has been read yet, for either the registry default or
+            // the local value.
+            m_sLocalDefRegHotkey = string.Empty;
+            m_sLocalHotkey = string.Empty;
+            
+            // This only creates the helper. The runspace is opened and the module imported later,
+            // in InitializePowerShell.
+            m_CommPowerShell = new CommPowerShell();
+            
+            // One lock covers the got-server state and the other covers the active-server state.
+            // They let many readers in at once but give a writer sole access.
+            m_rwGotNetSvrLock = new System.Threading.ReaderWriterLock();
+            m_rwActiveSvrLock = new System.Threading.ReaderWriterLock();
+            // Automatic firmware update starts off on both paths, the plain one and the GUI one.
+            m_bAutomationFWUpdate = false;
+            m_bGUIAutomationFWUpdate = false;
+            m_bExtensionOfTimeToCheckIsExistNetUSBServer = false;
+            InitializeUI();
+            InitializeServiceClientMember();
+        }
+
+        /// <summary>
+        /// Receive event thread to handle RD notify message.
+        /// </summary>
+        private void ReceiveEventThread()
+        {
+            // Local loop state; the m_ prefixes do not make these fields, and nothing outside this
+            // method can see or change them.
+            bool m_bIsExit = false;
+            uint m_nRetStatus = 99;
+            int m_nEventCount = 4;
+            // The array order fixes the wait index handled by the switch below: 0 kill, 1
+            // announcement, 2 success, 3 failure.
+            IntPtr[] m_arrEvents = new IntPtr[]{
+                m_hKillReceiveEvent,/// to kill receive event
+                m_hAnnouncementEvent,/// Annoncement receive event handle to update system status.
+                m_hSuccessedEvent,/// //PSM Operation successed event.
+                m_hFailedEvent,/// PSM Operation Failled event.
+            };
+            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, ">>>>");
+
+           
+            // Setup runs while holding m_ThreadLock. Monitor.Wait gives the lock up until another
+            // thread pulses it or five seconds pass, whichever comes first, so the setup steps
+            // below still run if no pulse ever arrives.
+            lock (m_ThreadLock)
+            {
+                Monitor.Wait(m_ThreadLock, TimeSpan.FromSeconds(5));
+                IsUnderlineInLocalHostname();
+                ///..Start background task to Search stations
+                StartBackgroundTask_SearchStations();
+                CreateUpdateStationIDThread();
+                GetLocalHotkeyFromReg();
+            }
+
+
+            // Only the kill signal ends the loop; after every other wake-up the thread goes
+            // straight back to waiting.
+            while (!m_bIsExit)
+            {
+                // With waitAll false and an infinite timeout, the call returns the index of a
+                // signalled handle. When several are signalled together, the lowest index is
+                // reported, so a pending kill takes precedence over the others.
+                m_nRetStatus = Win32API.WaitForMultipleObjects(m_nEventCount, m_arrEvents, false, -1);
+                // Return values outside 0 to 3 are not handled, and the loop simply waits again.
+                if (m_nRetStatus >= 0 && m_nRetStatus <= (m_nEventCount - 1))
+                {
+                    switch (m_nRetStatus)
+                    {
+                        case 0:/// Kill me signal
+                            m_bIsExit = true;
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Stop");
+                            break;
+
+                        case 1:///Announcement signal
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got Announcement");
+                            ////Update NxG status(IP,MAC,Status)
+                            StartBackgroundTask_UpdateStations();
+                            break;
+
+                        case 2: /// m_hSuccessedEvent
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got SuccessedEvent");
+                            // The flag passes the outcome of the operation: true here for success,
+                            // false in the failure case below.
+                            StartBackgroundTask_DeleteProgressBar(true);
+                            break;
+
+                        case 3: /// m_hFailedEvent
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got FailedEvent");
+                         
+                            StartBackgroundTask_DeleteProgressBar(false);
+                            break;
+
+                        default:
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "default");
+                            break;
+                    }
+                }
+               
+            }
+            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "<<<<");
+        }
+
+        /// <summary>
+        /// Announce PSM to do USB device searching. This command is an asynchronous function.
+        /// </summary>
+        private void SearchStations()
+        {
+            int nRet = -1;
+            int nErrorCode = 0;
+            string sMessege = string.Empty;
+
+            CommFun.TraceMethodInfo(METHOD_STATUS.BEGIN);
+            try
+            {
+                CommFun.DebugTrace(DEBUG_TAG.HIGHLIGHT, "est_search.....>");
+                // The search only starts the operation and returns at once; the stations found are
+                // reported later through the announcement event handled by the receive thread.
+                nRet = ServiceClientAPI.est_search( out nErrorCode);
+                if (nRet < 0)
+                {
+                    sMessege = string.Format("est_search, nRet = {0}, nErrorCode = {1}", nRet,nErrorCode);
+                    // Only the -3 result carries a meaningful nErrorCode, which is used as an
+                    // index into EST_ERROR_CODE_LIST_STR to add readable text to the message.
+                    if (nRet == -3)
+                    {
+                        sMessege = string.Format("est_search, nRet = {0}, nErrorCode = {1}\n{2}", nRet, nErrorCode,
+                            ServiceClientAPI.EST_ERROR_CODE_LIST_STR[nErrorCode]);
+                    }
+                    MessageBoxEx.Show(sMessege, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                CommFun.DebugTrace(DEBUG_TAG.HIGHLIGHT, "est_search.....<");
+            }
+            catch (Exception ex)
+            {
+                sMessege = string.Format("SearchStations Exception = {0}", ex);
+                MessageBoxEx.Show(sMessege, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            CommFun.TraceMethodInfo(METHOD_STATUS.END);
+        }
+
+        /// <summary>
+        /// Get server count.
+        /// </summary>
+        private uint GetServerCount()
+        {
+            int nRet = -1;
+            string sMessege = string.Empty;
+
+            try
+            {
+                CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
+                // Stores the count in m_nPSMSize as well as returning it; ShowServerInfo bounds
+                // its loop on that field, not on the return value.
+                nRet = ServiceClientAPI.est_get_server_count(out m_nPSMSize);
+                if (nRet < 0)
+                {
+                    sMessege = string.Format("est_get_server_count, nRet = {0}", nRet);
+                    MessageBoxEx.Show(sMessege, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                CommFun.DebugTrace(string.Format("Server Count = {0}, nRet = {1}", m_nPSMSize, nRet));
+                CommFun.TraceMethodInfo(METHOD_STATUS.END);
+            }
+            catch (Exception ex)
+            {
+                sMessege = string.Format("GetServerCount Exception = {0}", ex);
+                MessageBoxEx.Show(sMessege, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            // After a failed call or an exception, the current value of m_nPSMSize is returned.
+            return m_nPSMSize;
+        }
     }
 }

@@ -72,11 +72,6 @@ namespace VelraNia
         public static bool m_TaskResult = false;
 
 
-        /// <summary>
-        /// Static and readonly, so every lock taken on it, from any instance, uses the same
-        /// monitor.
-        /// </summary>
-        static readonly object m_PollingLock = new object();
 
 
     }

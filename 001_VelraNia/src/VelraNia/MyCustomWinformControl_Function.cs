@@ -32,10 +32,6 @@ namespace VelraNia
         };
 
         #region Connector
-        /// <summary>
-        /// Static, so one instance is shared by all controls.
-        /// </summary>
-        private static AssociationFailRecover m_AssociationFailRecover = new AssociationFailRecover();
         #region private
         #endregion private
         #region public

@@ -167,16 +167,7 @@ namespace VelraNia
         public static bool m_bContinueMultiThread = true;
         private Thread m_PowerEventThread = null;
         private bool m_bStopPowerEvent = false;
-        /// <summary>
-        /// This flag is static like the polling thread beside it, so one value is shared across all
-        /// instances; it starts false.
-        /// </summary>
-        private static bool m_bStopPollingStationID = false;
-        private static Thread m_PollingStationIDThread = null;
         private BackgroundWorker m_DisplayDisplayFWUpdateingDialogWorker;
-        private int m_nTimerMappingStationCounter;
-        private static Thread m_MappingWMSStationThread;
-        public int m_nTotalResetConnection;
         #endregion
 
         // Table 
@@ -243,18 +234,6 @@ namespace VelraNia
         private object m_TaskLock = new object();
         private List<NetUSBServers> m_listMultiTask = new List<NetUSBServers>();
         private object m_MultiTaskLock = new object();
-        /// <summary>
-        /// A System.Timers.Timer starts disabled until Start is called or Enabled is set. Its
-        /// Elapsed event is raised on a thread-pool thread, so any handler must go through Invoke
-        /// before it touches controls.
-        /// </summary>
-        private System.Timers.Timer m_TimerMappingStationID = new System.Timers.Timer();
-        private List<WMSAssicationFailedStations> m_listAssociationFailedStation = new List<WMSAssicationFailedStations>();
-        private List<WMSAssicationFailedStations> m_listReTryAssociationFailedStation = new List<WMSAssicationFailedStations>();
-        /// <summary>
-        /// This flag starts true, unlike most flags in this class, which start false.
-        /// </summary>
-        public bool m_bStopMappingWMSStation = true;
 
         #region   
         /// <summary>
@@ -635,5 +614,18 @@ namespace VelraNia
         }
         #endregion
         #endregion
+
+        public static Color m_colUnFocusBackColor;
+        public static System.ComponentModel.BackgroundWorker m_ProgressBarWorker;
+        public static ReaderWriterLock m_rwGotNetSvrLock;
+        static TABLE_ID m_ActiveTable;
+        public static string m_ActiveHostName;
+        bool m_bAutomationFWUpdate;
+        static bool m_bExtensionOfTimeToCheckIsExistNetUSBServer;
+        public List<NetUSBServers> m_NetUSBServers;
+        NetUSBServers m_AutomationFWUpdateServer;
+        public static Table m_obtHostPClvi;
+        public static Table m_obtDeviceScanlvi;
+        public static Table m_obtDeviceAssignlvi;
     }
 }

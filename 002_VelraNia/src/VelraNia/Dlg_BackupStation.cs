@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ZeroClient;
 using ObjectTable;
 using System.Threading;
 

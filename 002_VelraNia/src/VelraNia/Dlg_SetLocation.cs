@@ -2,8 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WMCore;
-using MyCustomWinformControl;
+using static VelraNia.MyCustomWinformControl;
 
 namespace VelraNia
 {

@@ -23,11 +23,9 @@ using ObjectTable.Models;
 using ObjectTable.Editors;
 using ObjectTable.Events;
 
-using DataTransfers;
 
-using MyCustomWinformControl;
+using static VelraNia.MyCustomWinformControl;
 
-using _20090421UIDesign.bin.Release;
 
 namespace VelraNia
 {

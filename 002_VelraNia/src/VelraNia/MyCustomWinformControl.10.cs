@@ -10,10 +10,7 @@ using System.Management.Automation.Runspaces;
 using System.Drawing;
 using Microsoft.WindowsServerSolutions.Administration.ObjectModel;
 
-using ObjectTable.FormatProviders;
-using ObjectTable.ObjectTable;
 using ObjectTable.Models;
-using ObjectTable.EditingProviders;
 
 
 namespace VelraNia

@@ -9,7 +9,6 @@ using VelraNia;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using System.Security.Principal;
-using WhsCommonDisplayCommon;
 
 namespace VelraNia
 {

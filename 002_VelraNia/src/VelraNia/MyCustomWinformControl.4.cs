@@ -12,7 +12,6 @@ using Microsoft.Win32;
 
 using ObjectTable;
 using ObjectTable.Models;
-using ObjectTable.Rendering;
 
 #endregion
 

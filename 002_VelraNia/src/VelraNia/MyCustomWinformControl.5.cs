@@ -12,18 +12,11 @@ using System.Management.Automation.Runspaces;
 
 using System.Threading;
 
-using Microsoft.WindowsServerSolutions.Administration.AddInModel;
-using Microsoft.WindowsServerSolutions.Administration.AddInModel.WHS2011;
 
 using ObjectTable.Models;
-using SourceGrid;
-using SourceGrid.Cells.Controllers;
 
-using Microsoft.WindowsServerSolutions.Diagnostics;
 
 using System.Runtime.CompilerServices;
-using Microsoft.WindowsServerSolutions.Administration.DataModel;
-using System.Windows.Media.Imaging; // for wpf image
 
 using System.Net.Sockets;
 using System.Runtime.InteropServices;

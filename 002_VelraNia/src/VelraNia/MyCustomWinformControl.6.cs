@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 
-using JHWMCmdLib;
-using BigArtWorld;
 
 using ObjectTable;
 using ObjectTable.Events;
@@ -17,18 +15,6 @@ namespace VelraNia
     public partial class MyCustomWinformControl : UserControl
     {
         #region === ++ Member ++ ===
-        public static Color m_colUnFocusBackColor;
-        public static System.ComponentModel.BackgroundWorker m_ProgressBarWorker;
-        public static ReaderWriterLock m_rwGotNetSvrLock;
-        static TABLE_ID m_ActiveTable;
-        public static string m_ActiveHostName;
-        bool m_bAutomationFWUpdate;
-        static bool m_bExtensionOfTimeToCheckIsExistNetUSBServer;
-        public List<NetUSBServers> m_NetUSBServers;
-        NetUSBServers m_AutomationFWUpdateServer;
-        public static Table m_obtHostPClvi;
-        public static Table m_obtDeviceScanlvi;
-        public static Table m_obtDeviceAssignlvi;
         #endregion
 
         #region === ++ 按鈕動作是否可執行 ++ ===

@@ -4,9 +4,7 @@ using System.Drawing;
 using Microsoft.WindowsServerSolutions.Administration.ObjectModel;
 using ObjectTable;
 using ObjectTable.Events;
-using ObjectTable.Elements;
 using ObjectTable.Models;
-using ObjectTable.Renderers.Cells;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
 

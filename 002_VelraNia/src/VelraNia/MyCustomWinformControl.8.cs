@@ -11,7 +11,6 @@ using Microsoft.WindowsServerSolutions.Administration.ObjectModel;
 // #REGION_BEGIN FOR AUTOMATION
 using System.Management.Automation.Runspaces;
 using System.Security.Principal;
-using PowerShellFWScriptExecutor.Common;
 using System.Net.NetworkInformation;
 // #endregion FOR AUTOMATION
 

@@ -11,7 +11,6 @@ using System.Management.Automation.Runspaces;
 using System.Media;
 
 using System.Security.Permissions;
-using Microsoft.WindowsServerSolutions.Administration.AddInModel;
 using Microsoft.Win32;
 using System.IO.Pipes;
 

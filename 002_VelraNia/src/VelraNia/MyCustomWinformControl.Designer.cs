@@ -79,8 +79,8 @@ namespace VelraNia
         public static Color m_colSelectionForeColor;
         public static Color m_colUnFocusBackColor;
         public static Color m_colFindFocusColor;
-        private RowStyle m_RowHightLightStyle;
-        private RowStyle m_RowNormalStyle;
+        private ObjectTable.Models.RowStyle m_RowHightLightStyle;
+        private ObjectTable.Models.RowStyle m_RowNormalStyle;
         public static Color m_colTittleForeColor;
         private static Color m_colBackgroundColor;
         public static Font m_fontTableHeader;

@@ -378,25 +378,25 @@ namespace VelraNia {
         /// use.
         /// </summary>
         private void InitTableStyle() {
-            this.m_colSelectionBackColor = new Color();
-            this.m_colSelectionForeColor = new Color();
-            this.m_colUnFocusBackColor = new Color();
-            this.m_colFindFocusColor = new Color();
+            m_colSelectionBackColor = new Color();
+            m_colSelectionForeColor = new Color();
+            m_colUnFocusBackColor = new Color();
+            m_colFindFocusColor = new Color();
 
             // The selection colour and the find-focus colour are the same, so a row found by
             // search looks the same as a selected one.
-            this.m_colSelectionBackColor = ColorTranslator.FromHtml("#BCD2EE");
-            this.m_colSelectionForeColor = Color.Black;
-            this.m_colFindFocusColor = ColorTranslator.FromHtml("#BCD2EE");
-            this.m_colUnFocusBackColor = ColorTranslator.FromHtml("#E8E8E8");
+            m_colSelectionBackColor = ColorTranslator.FromHtml("#BCD2EE");
+            m_colSelectionForeColor = Color.Black;
+            m_colFindFocusColor = ColorTranslator.FromHtml("#BCD2EE");
+            m_colUnFocusBackColor = ColorTranslator.FromHtml("#E8E8E8");
             // The title colour is the same RGB (14, 66, 121) as the highlighted row foreground
             // further down. Change both together to keep them matching.
-            this.m_colTittleForeColor = Color.FromArgb(14, 66, 121);
-            this.m_colBackgroundColor = ColorTranslator.FromHtml("#DBEFF5");
+            m_colTittleForeColor = Color.FromArgb(14, 66, 121);
+            m_colBackgroundColor = ColorTranslator.FromHtml("#DBEFF5");
             //Results Panel
-            this.m_fontTableHeader =     new Font(SystemFonts.MenuFont.Name,8, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.m_fontHightlightBold = new Font(SystemFonts.MenuFont.Name,9, FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.m_fontButton = new Font(System.Drawing.SystemFonts.MenuFont.Name, 8.25F);
+            m_fontTableHeader =     new Font(SystemFonts.MenuFont.Name,8, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            m_fontHightlightBold = new Font(SystemFonts.MenuFont.Name,9, FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
+            m_fontButton = new Font(System.Drawing.SystemFonts.MenuFont.Name, 8.25F);
 
             this.m_cellFailStyle = new ObjectTable.Models.CellStyle();
             // An alpha of 192 out of 255 makes the colour about 75% opaque, so the row colour
@@ -425,7 +425,7 @@ namespace VelraNia {
             // colour.
             this.m_cellLocalHostnameStyle = new ObjectTable.Models.CellStyle();
             this.m_cellLocalHostnameStyle.BackColor = System.Drawing.Color.FromArgb(192, Color.Transparent);
-            this.m_cellLocalHostnameStyle.Font = this.m_fontHightlightBold;
+            this.m_cellLocalHostnameStyle.Font = m_fontHightlightBold;
 
             // The highlighted row is a pale blue background with the title colour as text. A
             // normal row is transparent with black text.
@@ -467,40 +467,6 @@ namespace VelraNia {
             this.splitContainerL_TopBottom.SplitterDistance = 460;
         }
 
-        /// <summary>
-        /// Resets per-session state and then builds the UI. InitializeUI runs after the PowerShell
-        /// helper and the two locks are created, and InitializeServiceClientMember runs last, after
-        /// the UI is in place.
-        /// </summary>
-        private void InitializeMember() {
-            // Each of these flags records that its message box is currently closed. Starting them
-            // all true lets the first busy, timeout or firmware event show its message.
-            m_bShowServiceBusyMessageIsClosed = true;
-            m_bShowNetworkBusyMessageIsClosed = true;
-            m_bShowOperationTimeoutMessageIsClosed = true;
-            m_bShowRemoteHostBusyMessageIsClosed = true;
-            m_bShowLocalHostBusyMessageIsClosed = true;
-            m_bShowFWUpdatingMessageIsClose = true;
-            // Empty strings mean no hotkey has been read yet, for either the registry default or
-            // the local value.
-            m_sLocalDefRegHotkey = string.Empty;
-            m_sLocalHotkey = string.Empty;
-            
-            // This only creates the helper. The runspace is opened and the module imported later,
-            // in InitializePowerShell.
-            m_CommPowerShell = new CommPowerShell();
-            
-            // One lock covers the got-server state and the other covers the active-server state.
-            // They let many readers in at once but give a writer sole access.
-            m_rwGotNetSvrLock = new System.Threading.ReaderWriterLock();
-            m_rwActiveSvrLock = new System.Threading.ReaderWriterLock();
-            // Automatic firmware update starts off on both paths, the plain one and the GUI one.
-            m_bAutomationFWUpdate = false;
-            m_bGUIAutomationFWUpdate = false;
-            m_bExtensionOfTimeToCheckIsExistNetUSBServer = false;
-            InitializeUI();
-            InitializeServiceClientMember();
-        }
 
         /// <summary>
         /// The runspace has to be open before the module can be imported into it, so these two
@@ -516,47 +482,47 @@ namespace VelraNia {
         /// title placed in the left split panel.
         /// </summary>
         private void InitializeHostPCListView() {
-            this.m_obtHostPClvi.NoItemsText = PreDefine.STR_TABLE_NO_ITEM;
-            this.m_obtHostPClvi.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
-            this.m_obtHostPClvi.EnableToolTips = true;
-            this.m_obtHostPClvi.HeaderFont = m_fontTableHeader;
-            this.m_obtHostPClvi.Font = m_fontTableHeader;
+            m_obtHostPClvi.NoItemsText = PreDefine.STR_TABLE_NO_ITEM;
+            m_obtHostPClvi.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right;
+            m_obtHostPClvi.EnableToolTips = true;
+            m_obtHostPClvi.HeaderFont = m_fontTableHeader;
+            m_obtHostPClvi.Font = m_fontTableHeader;
             // Only one host can be selected at a time, so the selection handler always deals with
             // a single row, or with none.
-            this.m_obtHostPClvi.MultiSelect = false;
-            this.m_obtHostPClvi.FullRowSelect = true;
-            this.m_obtHostPClvi.Name = "m_obtHostPClvi";
+            m_obtHostPClvi.MultiSelect = false;
+            m_obtHostPClvi.FullRowSelect = true;
+            m_obtHostPClvi.Name = "m_obtHostPClvi";
 
-            this.m_obtHostPClvi.SelectionBackColor = this.m_colSelectionBackColor;
-            this.m_obtHostPClvi.SelectionForeColor = this.m_colSelectionForeColor;
+            m_obtHostPClvi.SelectionBackColor = m_colSelectionBackColor;
+            m_obtHostPClvi.SelectionForeColor = m_colSelectionForeColor;
             // A different background shows the selection while the table does not have focus, so
             // the chosen host stays visible after the user clicks a button.
-            this.m_obtHostPClvi.UnfocusedSelectionBackColor = this.m_colUnFocusBackColor;
-            this.m_obtHostPClvi.SelectionStyle = ObjectTable.Models.SelectionStyle.ListView;
+            m_obtHostPClvi.UnfocusedSelectionBackColor = m_colUnFocusBackColor;
+            m_obtHostPClvi.SelectionStyle = ObjectTable.Models.SelectionStyle.ListView;
             // A transparent sorted-column background keeps the sorted column looking the same as
             // the other columns.
-            this.m_obtHostPClvi.SortedColumnBackColor = System.Drawing.Color.Transparent;
+            m_obtHostPClvi.SortedColumnBackColor = System.Drawing.Color.Transparent;
             
             // A fresh TableModel gives the table an empty row set here. The row height of 18 sets
             // how many hosts fit before scrolling.
-            this.m_obtHostPClvi.TableModel = new ObjectTable.Models.TableModel();
-            this.m_obtHostPClvi.TableModel.RowHeight = 18;
+            m_obtHostPClvi.TableModel = new ObjectTable.Models.TableModel();
+            m_obtHostPClvi.TableModel.RowHeight = 18;
 
             // The selection and focus handlers are attached before any rows exist, so a row added
             // later raises the same events as one the user clicks.
-            this.m_obtHostPClvi.SelectionChanged += new ObjectTable.Events.SelectionEventHandler(m_obtHostPClvi_SelectionChanged);
-            this.m_obtHostPClvi.GotFocus += new EventHandler(m_obtHostPClvi_GotFocus);
-            this.m_obtHostPClvi.LostFocus += new EventHandler(m_obtHostPClvi_LostFocus);
+            m_obtHostPClvi.SelectionChanged += new ObjectTable.Events.SelectionEventHandler(m_obtHostPClvi_SelectionChanged);
+            m_obtHostPClvi.GotFocus += new EventHandler(m_obtHostPClvi_GotFocus);
+            m_obtHostPClvi.LostFocus += new EventHandler(m_obtHostPClvi_LostFocus);
             //删除table自带右键菜单
-            this.m_obtHostPClvi.ContextMenu = null;
+            m_obtHostPClvi.ContextMenu = null;
             // Keyboard input goes to its own handler, because the default right-click menu is
             // removed on the line above.
-            this.m_obtHostPClvi.KeyDown += new KeyEventHandler(m_obtHostPClvi_OnKeyDown);
+            m_obtHostPClvi.KeyDown += new KeyEventHandler(m_obtHostPClvi_OnKeyDown);
 
             // The column headers are built before the table is docked Fill, so the columns exist
             // when the first layout happens.
             InitColumnHeader_HostPC();
-            this.m_obtHostPClvi.Dock = System.Windows.Forms.DockStyle.Fill;
+            m_obtHostPClvi.Dock = System.Windows.Forms.DockStyle.Fill;
 
             // The title split container is created by InitColumnHeader_HostPCTittle and added to
             // the left half of the top-left splitter. After that the left panel's minimum width is
