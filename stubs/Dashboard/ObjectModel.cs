@@ -86,12 +86,17 @@ namespace Microsoft.WindowsServerSolutions.Administration.ObjectModel
         }
     }
 
-    /// <summary>The help link of a page.</summary>
+    /// <summary>The help link of a page: a web address, or a help file and a topic in it.</summary>
     public class HelpTopicInfo
     {
         public HelpTopicInfo(Uri uri)
         {
             Uri = uri;
+        }
+
+        public HelpTopicInfo(string helpFile, string topic)
+        {
+            Uri = new Uri(helpFile + topic, UriKind.RelativeOrAbsolute);
         }
 
         public Uri Uri { get; private set; }

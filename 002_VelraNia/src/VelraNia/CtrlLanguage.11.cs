@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using OEMLibrary;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
 

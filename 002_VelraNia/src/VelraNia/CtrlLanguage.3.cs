@@ -1,6 +1,5 @@
 using System.Security.Principal;
 using System.Windows.Forms;
-using MessageBox = VelraNia.ESMessageBox;
 using System.Net.NetworkInformation;
 using Microsoft.WindowsServerSolutions.Administration.ObjectModel;
 

@@ -1,4 +1,3 @@
-using System.Windows.Threading;
 using Microsoft.WindowsServerSolutions.Administration.ObjectModel;
 using System.Management.Automation;
 

@@ -18,7 +18,7 @@ namespace VelraNia
     {
         #region // Member
 
-        private MyCustomWinformControl.NetUSBServers m_businessObj = null;
+        private MyCustomWinformControl.NetUSBServers m_businessObj;
 
 
         #endregion

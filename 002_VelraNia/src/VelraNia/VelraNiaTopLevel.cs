@@ -37,8 +37,6 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 using Microsoft.WindowsServerSolutions.Administration.ObjectModel;
-using Microsoft.WindowsServerSolutions.Administration.ObjectModel.RemoteSession;
-using Microsoft.WindowsServerSolutions.Administration.ObjectModel.ServerManager;
 
 using Converter = System.Convert;
 
@@ -48,16 +46,12 @@ using ObjectTable.Models;
 using ObjectTable.Renderers;
 using ObjectTable;
 
-using MyCertificateHandler;
 
-using UniversalEncryption;
 
 using HPZeroClientManager;
 
-using WMSZeroClientManagerTop;
 
 using System.ServiceProcess;
-using ServiceTypes;
 
 
 
@@ -500,121 +494,6 @@ namespace VelraNia
 
 			CommFun.DebugTrace("leave   SetRegistry_ReadValue_ClientInformation<<<<");
 
-
-        }
-
-        #endregion
-///////////////////////////////////////////////////
-        #region Event
-
-        private void RestoreDefaultCredential_invoke(object sender, EventArgs e)
-        {
-            RestoreDefaultCredential_Clicked(sender, e);
-
-        }
-
-        private void Launch_invoke(object sender, KeyEventArgs e)
-        {
-            Launch_Clicked(sender, e);
-
-        }
-
-        private void Scan_invoke(object sender, EventArgs e)
-        {
-            Scan_Clicked(sender, e);
-
-        }
-
-
-        private void Assignment_invoke(object sender, EventArgs e)
-        {
-
-            
-            Assignment_Clicked(sender, e);
-
-
-        }
-
-        private void Reboot_invoke(object sender, EventArgs e)
-        {
-            Reboot_Clicked(sender, e);
-
-        }
-        private void Shutdown_invoke(object sender, EventArgs e)
-        {
-            Shutdown_Clicked(sender, e);
-
-        }
-
-        private void ClientInformation_invoke(object sender, EventArgs e)
-        {
-            ClientInformation_Clicked(sender, e);
-
-        }
-
-        private void ClientIndetify_invoke(object sender, MouseEventArgs e)
-        {
-            ClientIndetify_Clicked(sender, e);
-
-        }
-        /// <summary>
-        /// The manager is kept only in a local variable: the search is started and the reference is
-        /// then dropped.
-        /// </summary>
-        private void editRemoteApp_Load(object sender, EventArgs e)
-        {
-
-            RemoteAppTableManager remoteApp = new RemoteAppTableManager();
-            remoteApp.BeginSearch();
-
-        }
-
-        private void SetDefault_invoke(object sender, EventArgs e)
-        {
-            SetDefault_Clicked(sender, e);
-
-        }
-
-
-
-        private void Help_invoke(object sender, EventArgs e)
-        {
-            Help_Clicked(sender, e);
-
-        }
-
-        private void Configuration_invoke(object sender, EventArgs e)
-        {
-            Configuration_Clicked(sender, e);
-
-        }
-
-        private void Support_invoke(object sender, EventArgs e)
-        {
-			// Cleared before the click handler runs, so Support_Clicked always sees the
-			// license-info flag off on this path.
-			PreDefine.bShowLicenseInfo = false;
-            Support_Clicked(sender, e);
-
-        }
-
-
-        private void ReplacementService_invoke(object sender, EventArgs e)
-        {
-            ReplacementService_Clicked(sender, e);
-
-        }
-
-        private void ListLightedDevices_invoke(object sender, EventArgs e)
-        {
-            ListLightedDevices_Clicked(sender, e);
-
-        }
-
-
-        private void SearchRemoteApps_invoke(object sender, EventArgs e)
-        {
-            SearchRemoteApps_Clicked(sender, e);
 
         }
 
