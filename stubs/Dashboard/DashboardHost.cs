@@ -82,7 +82,9 @@ namespace Dashboard
         private static Form CreateWindow(ControlRendererPage page, System.Drawing.Icon image)
         {
             Form window = new Form();
-            window.Text = page.Name;
+            // Like the dashboard's own window, the title is the dashboard's name with the page's
+            // name after it, so it never equals a title the add-in gives its message boxes.
+            window.Text = "Dashboard - " + page.Name;
             window.Icon = image;
             window.Size = new System.Drawing.Size(1024, 700);
 

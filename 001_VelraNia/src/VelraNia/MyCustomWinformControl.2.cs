@@ -208,7 +208,7 @@ namespace VelraNia
         {
             lock (m_OperationLock)
             {
-              
+                DisplayAreaNetworkComputer();
             }
         }
         private void DisplayAreaNetworkComputer()
@@ -303,7 +303,7 @@ namespace VelraNia
                 m_obtHostPClvi.BeginUpdate();
                 // The same cell array is reused for every row, which works only because
                 // HostPCcount is 1.
-                Cell[] cells0 = new Cell[] { new Cell(System.Net.Dns.GetHostName()) };
+                Cell[] cells0 = new Cell[] { new Cell(System.Net.Dns.GetHostName()), new Cell(string.Empty) };
                 for (int r = 0; r < HostPCcount; r++)
                 {
                     Row row1 = new Row();
@@ -528,7 +528,7 @@ namespace VelraNia
                 CommFun.TraceMethodInfo(METHOD_STATUS.BEGIN);
                 for (int nRowIndex = 0; nRowIndex < MyCustomWinformControl.m_obtDeviceAssignlvi.TableModel.Rows.Count; nRowIndex++)
                 {
-                    clienConnectionID = MyCustomWinformControl.m_obtDeviceAssignlvi.TableModel.Rows[nRowIndex].Cells[6].Text;
+                    clienConnectionID = MyCustomWinformControl.m_obtDeviceAssignlvi.TableModel.Rows[nRowIndex].Cells[5].Text;
                     _sMAC = clienConnectionID.Replace(":", string.Empty);
 
                     _sMAC = _sMAC.Substring(_sMAC.Length - 8, 8);

@@ -219,10 +219,10 @@ namespace VelraNia
             else if (tabID == TABLE_ID.ASSIGNMENT)
             {
                 if (string.Compare(row1.Cells[1].Text, row2.Cells[1].Text, false) == 0 &&
-                        row1.Cells[11].Data.ToString() == row2.Cells[11].Data.ToString() && row1.Cells[12].Data.ToString() == row2.Cells[12].Data.ToString() && row1.Cells[13].Data.ToString() == row2.Cells[13].Data.ToString() && row1.Cells[15].Data.ToString() == row2.Cells[15].Data.ToString() && row1.Cells[17].Data.ToString() == row2.Cells[17].Data.ToString() && row1.Cells[16].Data.ToString() == row2.Cells[16].Data.ToString() && row1.Cells[14].Data.ToString() == row2.Cells[14].Data.ToString() &&
-                        row1.Cells[9].Text == row2.Cells[9].Text && row1.Cells[8].Text == row2.Cells[8].Text &&
+                        row1.Cells[10].Data.ToString() == row2.Cells[10].Data.ToString() && row1.Cells[11].Data.ToString() == row2.Cells[11].Data.ToString() && row1.Cells[12].Data.ToString() == row2.Cells[12].Data.ToString() && row1.Cells[14].Data.ToString() == row2.Cells[14].Data.ToString() && row1.Cells[16].Data.ToString() == row2.Cells[16].Data.ToString() && row1.Cells[15].Data.ToString() == row2.Cells[15].Data.ToString() && row1.Cells[13].Data.ToString() == row2.Cells[13].Data.ToString() &&
+                        row1.Cells[8].Text == row2.Cells[8].Text && row1.Cells[7].Text == row2.Cells[7].Text &&
                         row1.Cells[3].Text == row2.Cells[3].Text &&
-                        row1.Cells[22].Data.ToString() == row2.Cells[22].Data.ToString() && string.Compare(row1.Cells[2].Text, PreDefine.STR_PROCESSING + ".") != 0)
+                        row1.Cells[21].Data.ToString() == row2.Cells[21].Data.ToString() && string.Compare(row1.Cells[2].Text, PreDefine.STR_PROCESSING + ".") != 0)
                 {
                     if (m_bMulitTaskThreadRunning == true)
                     {
@@ -462,7 +462,7 @@ namespace VelraNia
                     bool bIsExist = false;
                     for (int i = 0; i < m_obtDeviceAssignlvi.TableModel.Rows.Count; i++)
                     {
-                        string strMac = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[10].Data.ToString();
+                        string strMac = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[9].Data.ToString();
                         ulong uMac = Convert.ToUInt64(strMac);
 
                         if (uMac == m_NetUSBServers[j].MAC)
@@ -568,7 +568,7 @@ namespace VelraNia
                     for (j = 0; j < m_NetUSBServers.Count; j++)
                     {
                         // Handle the is exist item
-                        if (Convert.ToUInt64(m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[10].Data.ToString()) == m_NetUSBServers[j].MAC)
+                        if (Convert.ToUInt64(m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[9].Data.ToString()) == m_NetUSBServers[j].MAC)
                         {
                             bIsExist = true;
                         }
@@ -583,7 +583,7 @@ namespace VelraNia
                     }
 
                     // 3. Remove invalid stations
-                    int nServerStatus = Convert.ToInt32(m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[17].Data.ToString());
+                    int nServerStatus = Convert.ToInt32(m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[16].Data.ToString());
 
                     if (m_ActiveHostName == CommFun.GetLocalHostName())
                     {
@@ -610,14 +610,14 @@ namespace VelraNia
                 // Remove duplicate items
                 for (int i = 0; i < m_obtDeviceAssignlvi.TableModel.Rows.Count; i++)
                 {
-                    string sMAC = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[10].Data.ToString();
+                    string sMAC = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[9].Data.ToString();
                     ulong uMAC = Convert.ToUInt64(sMAC);
 
                     int count = 0;
 
                     for (int j = 0; j < m_obtDeviceAssignlvi.TableModel.Rows.Count; j++)
                     {
-                        string sMAC2 = m_obtDeviceAssignlvi.TableModel.Rows[j].Cells[10].Data.ToString();
+                        string sMAC2 = m_obtDeviceAssignlvi.TableModel.Rows[j].Cells[9].Data.ToString();
                         ulong uMAC2 = Convert.ToUInt64(sMAC2);
 
                         if (uMAC == uMAC2)
@@ -673,12 +673,12 @@ namespace VelraNia
 
                 for (int i = 0; i < m_obtDeviceAssignlvi.TableModel.Rows.Count; i++)
                 {
-                    string sServerStatus = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[17].Data.ToString();
+                    string sServerStatus = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[16].Data.ToString();
                     int nServerStatus = Convert.ToInt32(sServerStatus);
 
                     if (nServerStatus == 7)
                     {
-                        string sMacAddress = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[6].Text;
+                        string sMacAddress = m_obtDeviceAssignlvi.TableModel.Rows[i].Cells[5].Text;
                         if (m_listDeviceFailedItem.Contains(sMacAddress) == false)
                         {
                             m_listDeviceFailedItem.Add(sMacAddress);
@@ -723,9 +723,9 @@ namespace VelraNia
 
             try
             {
-                sMacAddress = row.Cells[6].Text;
+                sMacAddress = row.Cells[5].Text;
 
-                val = ((uint)row.Cells[14].Data) & mask;
+                val = ((uint)row.Cells[13].Data) & mask;
                 byte[] val_Array = BitConverter.GetBytes(val);
 
                 string sVal = string.Format("{0:00000000}", Convert.ToInt32(Convert.ToString(val_Array[1], 2)));

@@ -34,12 +34,12 @@ namespace VelraNia
 
                     for (int j = 0; j < m_obtDeviceAssignlvi.TableModel.Rows.Count; j++)
                     {
-                        string MacAddress = m_obtDeviceAssignlvi.TableModel.Rows[j].Cells[6].Text;
+                        string MacAddress = m_obtDeviceAssignlvi.TableModel.Rows[j].Cells[5].Text;
                         string ConvertMac = MacAddress.Replace(":", string.Empty);
 
                         if (ConvertMac.IndexOf(item.MAC) > 0)
                         {
-                            string strMac = m_obtDeviceAssignlvi.TableModel.Rows[j].Cells[10].Data.ToString();
+                            string strMac = m_obtDeviceAssignlvi.TableModel.Rows[j].Cells[9].Data.ToString();
                             ulong nMac = Convert.ToUInt64(strMac);
                             item.ObjItem = GetNetServerItem(nMac);
 

@@ -251,9 +251,14 @@ namespace VelraNia
         /// <summary>
         /// The user's display language of the OS (under Mono it follows LANG).
         /// </summary>
+        /// <summary>
+        /// The display language of the system (LANG under Mono). A system without one (the C or
+        /// POSIX locale gives the invariant culture) shows English.
+        /// </summary>
         public static CultureInfo GetOSDisplayLanguage()
         {
-            return CultureInfo.CurrentUICulture;
+            CultureInfo culture = CultureInfo.CurrentUICulture;
+            return culture.Name.Length == 0 ? new CultureInfo("en-US") : culture;
         }
         #endregion
 
