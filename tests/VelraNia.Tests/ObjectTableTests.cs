@@ -65,35 +65,41 @@ namespace VelraNia.Tests
         [Fact]
         public void ClickTogglesCheckBoxAfterCellClickAndRaisesEvents()
         {
-            TestTable table = CreateTable(2);
-            List<string> events = new List<string>();
-            table.CellClick += delegate(object sender, CellMouseEventArgs e)
+            UiThread.Run(delegate
             {
-                events.Add("click " + e.Row + "," + e.Column + " " + table.TableModel[e.Row, 0].Checked);
-            };
-            table.CellPropertyChanged += delegate(object sender, CellEventArgs e) { events.Add("property " + e.Row); };
-            table.CellCheckChanged += delegate(object sender, CellCheckBoxEventArgs e)
-            {
-                events.Add("check " + e.Cell.Row.Index + "," + e.Cell.Index + " " + e.Cell.Checked);
-            };
+                TestTable table = CreateTable(2);
+                List<string> events = new List<string>();
+                table.CellClick += delegate(object sender, CellMouseEventArgs e)
+                {
+                    events.Add("click " + e.Row + "," + e.Column + " " + table.TableModel[e.Row, 0].Checked);
+                };
+                table.CellPropertyChanged += delegate(object sender, CellEventArgs e) { events.Add("property " + e.Row); };
+                table.CellCheckChanged += delegate(object sender, CellCheckBoxEventArgs e)
+                {
+                    events.Add("check " + e.Cell.Row.Index + "," + e.Cell.Index + " " + e.Cell.Checked);
+                };
 
-            table.ClickCell(1, 0);
+                table.ClickCell(1, 0);
 
-            Assert.True(table.TableModel[1, 0].Checked);
-            Assert.Equal(new[] { "click 1,0 False", "property 1", "check 1,0 True" }, events);
+                Assert.True(table.TableModel[1, 0].Checked);
+                Assert.Equal(new[] { "click 1,0 False", "property 1", "check 1,0 True" }, events);
+            });
         }
 
         [Fact]
         public void ClickOnDisabledOrTextCellDoesNotToggle()
         {
-            TestTable table = CreateTable(1);
-            table.TableModel[0, 0].Enabled = false;
+            UiThread.Run(delegate
+            {
+                TestTable table = CreateTable(1);
+                table.TableModel[0, 0].Enabled = false;
 
-            table.ClickCell(0, 0);
-            table.TableModel[0, 0].Enabled = true;
-            table.ClickCell(0, 1);
+                table.ClickCell(0, 0);
+                table.TableModel[0, 0].Enabled = true;
+                table.ClickCell(0, 1);
 
-            Assert.False(table.TableModel[0, 0].Checked);
+                Assert.False(table.TableModel[0, 0].Checked);
+            });
         }
 
         /// <summary>
@@ -103,47 +109,53 @@ namespace VelraNia.Tests
         [Fact]
         public void CheckedFromCodeRaisesEventsOnlyOnChange()
         {
-            TestTable table = CreateTable(3);
-            int nProperty = 0;
-            int nCheck = 0;
-            table.CellPropertyChanged += delegate { nProperty++; };
-            table.CellCheckChanged += delegate(object sender, CellCheckBoxEventArgs e)
+            UiThread.Run(delegate
             {
-                nCheck++;
-                for (int i = 0; i < table.TableModel.Rows.Count; i++)
+                TestTable table = CreateTable(3);
+                int nProperty = 0;
+                int nCheck = 0;
+                table.CellPropertyChanged += delegate { nProperty++; };
+                table.CellCheckChanged += delegate(object sender, CellCheckBoxEventArgs e)
                 {
-                    table.TableModel.Rows[i].Cells[0].Checked = e.Cell.Checked;
-                }
-            };
+                    nCheck++;
+                    for (int i = 0; i < table.TableModel.Rows.Count; i++)
+                    {
+                        table.TableModel.Rows[i].Cells[0].Checked = e.Cell.Checked;
+                    }
+                };
 
-            table.TableModel.Rows[0].Cells[0].Checked = true;
-            table.TableModel.Rows[0].Cells[0].Checked = true;
+                table.TableModel.Rows[0].Cells[0].Checked = true;
+                table.TableModel.Rows[0].Cells[0].Checked = true;
 
-            Assert.Equal(3, nCheck);
-            Assert.Equal(3, nProperty);
-            Assert.True(table.TableModel[2, 0].Checked);
+                Assert.Equal(3, nCheck);
+                Assert.Equal(3, nProperty);
+                Assert.True(table.TableModel[2, 0].Checked);
+            });
         }
 
         [Fact]
         public void SelectionChangedCarriesOldSelection()
         {
-            TestTable table = CreateTable(3);
-            List<string> events = new List<string>();
-            table.TableModel.SelectionChanged += delegate(object sender, SelectionEventArgs e)
+            UiThread.Run(delegate
             {
-                events.Add("model " + string.Join(",", e.OldSelectedIndicies));
-            };
-            table.SelectionChanged += delegate(object sender, SelectionEventArgs e)
-            {
-                events.Add("table " + string.Join(",", e.OldSelectedIndicies) + " -> " +
-                           string.Join(",", table.TableModel.Selections.SelectedIndicies));
-            };
+                TestTable table = CreateTable(3);
+                List<string> events = new List<string>();
+                table.TableModel.SelectionChanged += delegate(object sender, SelectionEventArgs e)
+                {
+                    events.Add("model " + string.Join(",", e.OldSelectedIndicies));
+                };
+                table.SelectionChanged += delegate(object sender, SelectionEventArgs e)
+                {
+                    events.Add("table " + string.Join(",", e.OldSelectedIndicies) + " -> " +
+                               string.Join(",", table.TableModel.Selections.SelectedIndicies));
+                };
 
-            table.ClickCell(1, 1);
-            table.TableModel.Selections.AddCell(2, 0);
-            table.TableModel.Selections.SelectCell(new CellPos(0, 0));
+                table.ClickCell(1, 1);
+                table.TableModel.Selections.AddCell(2, 0);
+                table.TableModel.Selections.SelectCell(new CellPos(0, 0));
 
-            Assert.Equal(new[] { "model ", "table  -> 1", "model 1", "table 1 -> 1,2", "model 1,2", "table 1,2 -> 0" }, events);
+                Assert.Equal(new[] { "model ", "table  -> 1", "model 1", "table 1 -> 1,2", "model 1,2", "table 1,2 -> 0" }, events);
+            });
         }
 
         /// <summary>
@@ -153,26 +165,29 @@ namespace VelraNia.Tests
         [Fact]
         public void SelectionRestoredFromHandlerAfterClearAndRemoval()
         {
-            TestTable table = CreateTable(4);
-            table.SelectionChanged += delegate(object sender, SelectionEventArgs e)
+            UiThread.Run(delegate
             {
-                if (table.TableModel.Selections.SelectedIndicies.Length == 0 && table.TableModel.Rows.Count > 0)
+                TestTable table = CreateTable(4);
+                table.SelectionChanged += delegate(object sender, SelectionEventArgs e)
                 {
-                    table.TableModel.Selections.AddCell(e.OldSelectedIndicies[0], 0);
-                }
-            };
-            table.TableModel.Selections.SelectCell(2, 0);
+                    if (table.TableModel.Selections.SelectedIndicies.Length == 0 && table.TableModel.Rows.Count > 0)
+                    {
+                        table.TableModel.Selections.AddCell(e.OldSelectedIndicies[0], 0);
+                    }
+                };
+                table.TableModel.Selections.SelectCell(2, 0);
 
-            table.TableModel.Selections.Clear();
-            Assert.Equal(new[] { 2 }, table.TableModel.Selections.SelectedIndicies);
+                table.TableModel.Selections.Clear();
+                Assert.Equal(new[] { 2 }, table.TableModel.Selections.SelectedIndicies);
 
-            table.TableModel.Rows.RemoveAt(0);
-            Assert.Equal(new[] { 1 }, table.TableModel.Selections.SelectedIndicies);
-            Assert.Equal(1, table.TableModel.Rows[1].Index);
+                table.TableModel.Rows.RemoveAt(0);
+                Assert.Equal(new[] { 1 }, table.TableModel.Selections.SelectedIndicies);
+                Assert.Equal(1, table.TableModel.Rows[1].Index);
 
-            table.TableModel.Rows.RemoveAt(1);
-            Assert.Equal(new[] { 1 }, table.TableModel.Selections.SelectedIndicies);
-            Assert.Equal("station3", table.TableModel[1, 1].Text);
+                table.TableModel.Rows.RemoveAt(1);
+                Assert.Equal(new[] { 1 }, table.TableModel.Selections.SelectedIndicies);
+                Assert.Equal("station3", table.TableModel[1, 1].Text);
+            });
         }
 
         /// <summary>
@@ -182,25 +197,28 @@ namespace VelraNia.Tests
         [Fact]
         public void RowsWithHiddenDataCellsKeepValuesAndPaint()
         {
-            TestTable table = CreateTable(0);
-            Row row = new Row();
-            row.Cells.AddRange(new Cell[] { new Cell(null, true), new Cell("name"), new Cell(0x112233445566UL), new Cell(7u) });
-            table.TableModel.Rows.Add(row);
-            Row shortRow = new Row();
-            shortRow.Cells.AddRange(new Cell[] { new Cell(null, false) });
-            table.TableModel.Rows.Add(shortRow);
-            table.TableModel.Selections.SelectCell(0, 0);
-
-            using (Bitmap bitmap = new Bitmap(400, 200))
-            using (Graphics g = Graphics.FromImage(bitmap))
+            UiThread.Run(delegate
             {
-                table.PaintTo(g);
-            }
+                TestTable table = CreateTable(0);
+                Row row = new Row();
+                row.Cells.AddRange(new Cell[] { new Cell(null, true), new Cell("name"), new Cell(0x112233445566UL), new Cell(7u) });
+                table.TableModel.Rows.Add(row);
+                Row shortRow = new Row();
+                shortRow.Cells.AddRange(new Cell[] { new Cell(null, false) });
+                table.TableModel.Rows.Add(shortRow);
+                table.TableModel.Selections.SelectCell(0, 0);
 
-            Assert.Equal(7u, (uint)table.TableModel[0, 3].Data);
-            Assert.Equal("18838586676582", table.TableModel[0, 2].Text);
-            Assert.Same(row, table.TableModel[0, 3].Row);
-            Assert.Equal(3, table.TableModel[0, 3].Index);
+                using (Bitmap bitmap = new Bitmap(400, 200))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    table.PaintTo(g);
+                }
+
+                Assert.Equal(7u, (uint)table.TableModel[0, 3].Data);
+                Assert.Equal("18838586676582", table.TableModel[0, 2].Text);
+                Assert.Same(row, table.TableModel[0, 3].Row);
+                Assert.Equal(3, table.TableModel[0, 3].Index);
+            });
         }
     }
 }

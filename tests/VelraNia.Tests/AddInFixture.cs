@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// The add-in keeps its tables and the page in statics, and the stand-ins read process-wide
+// environment variables, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VelraNia.Tests
+{
+    [CollectionDefinition("AddIn")]
+    public class AddInCollection : ICollectionFixture<AddInFixture>
+    {
+    }
+
+    /// <summary>
+    /// The add-in as the dashboard stand-in joins it: one page window shown on the tests' UI
+    /// thread, against the device stand-in loaded with the stations below. Each test works on
+    /// stations of its own, so the order of the tests does not matter.
+    /// </summary>
+    public class AddInFixture : IDisposable
+    {
+        public static readonly string[] Stations =
+        {
+            "host|.|58|0",
+            "host|WMS-HOST-02|59|1",
+            "host|WMS-HOST-03|0|0",
+            // Search and the tables
+            "station|001FD8C00001|192.168.10.101|255.255.255.0|0|T-Free|Hall||ZC-3869|6|22.5|4|0|0|1||0|10|0|0",
+            "station|001FD8C00002|192.168.10.102|255.255.255.0|0|T-Mine|Office||ZC-3869|6|22.5|6|1|1|1|.|0|10|0|0",
+            "station|001FD8C00003|192.168.10.103|255.255.255.0|0|T-Other|Lab||ZC-3869|6|22.5|8|0|0|1|WMS-HOST-02|0|10|0|0",
+        };
+
+        private readonly string m_sStationsFile;
+
+        public Form Window { get; private set; }
+        public MyCustomWinformControl Control { get; private set; }
+
+        public AddInFixture()
+        {
+            m_sStationsFile = Path.Combine(Path.GetTempPath(), "vn-addin-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(m_sStationsFile, Stations);
+            Environment.SetEnvironmentVariable("VELRANIA_STATIONS", m_sStationsFile);
+
+            Window = UiThread.Run(() => Dashboard.DashboardHost.Open(typeof(TopLevelTabPageProvider).Assembly).Single());
+            Control = TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl;
+            Ui(delegate { Window.Show(); });
+        }
+
+        /// <summary>Runs on the UI thread and waits for the result.</summary>
+        public T Ui<T>(Func<T> code)
+        {
+            return UiThread.Run(code);
+        }
+
+        public void Ui(Action code)
+        {
+            UiThread.Run(code);
+        }
+
+        /// <summary>Starts on the UI thread without waiting, for actions that open a modal dialog.</summary>
+        public void Post(Action code)
+        {
+            UiThread.Post(code);
+        }
+
+        /// <summary>Clicks a task button of the page, as the user does; it must be on the page.</summary>
+        public void Click(string sButton)
+        {
+            Post(delegate { FindButton(sButton).PerformClick(); });
+        }
+
+        public Button FindButton(string sButton)
+        {
+            return Control.Controls.Find(sButton, true).OfType<Button>().First(b => b.Parent != null && b.Visible);
+        }
+
+        /// <summary>Polls the condition on the UI thread until it holds.</summary>
+        public bool WaitFor(Func<bool> condition, int nSeconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(nSeconds);
+            while (DateTime.Now < end)
+            {
+                if (Ui(condition))
+                {
+                    return true;
+                }
+                Thread.Sleep(200);
+            }
+            return false;
+        }
+
+        /// <summary>Waits for an open window other than the page whose title holds the text.</summary>
+        public Form WaitForForm(string sTitle, int nSeconds = 30)
+        {
+            Form found = null;
+            WaitFor(delegate
+            {
+                found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Window && f.Visible && f.Text.Contains(sTitle));
+                return found != null;
+            }, nSeconds);
+            return found;
+        }
+
+        /// <summary>The text of the given column of every row of a table, in row order.</summary>
+        public string[] Column(ObjectTable.Models.Table table, int nColumn)
+        {
+            return Ui(() => table.TableModel.Rows.Cast<ObjectTable.Models.Row>().Select(r => r.Cells[nColumn].Text).ToArray());
+        }
+
+        /// <summary>Searches the network from the page and waits until the clients table shows the station.</summary>
+        public void Search(string sStation)
+        {
+            // The page ignores a second search within three seconds of the last one.
+            Thread.Sleep(3100);
+            Click("_fBTN_Search");
+            Assert.True(WaitFor(() => Column(MyCustomWinformControl.m_obtDeviceScanlvi, 1).Contains(sStation)
+                || Column(MyCustomWinformControl.m_obtDeviceAssignlvi, 1).Contains(sStation)), "search did not show " + sStation);
+        }
+
+        public void Dispose()
+        {
+            Ui(delegate { Window.Close(); });
+            File.Delete(m_sStationsFile);
+        }
+    }
+}
