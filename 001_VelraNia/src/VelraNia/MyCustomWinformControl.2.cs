@@ -694,6 +694,8 @@ namespace VelraNia
 
             //InitTimer
             InitTimer();
+            InitAssociationFailRecover();
+            SetTimerForMappingyWMSStation();
 
             // Opening the session and importing the module is the last start-up step, after the
             // timer is already running.
