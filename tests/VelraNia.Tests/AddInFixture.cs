@@ -21,9 +21,15 @@ namespace VelraNia.Tests
     /// thread, against the device stand-in loaded with the stations below. Each test works on
     /// stations of its own, so the order of the tests does not matter.
     /// </summary>
-    public class AddInFixture : IDisposable
+    public partial class AddInFixture : IDisposable
     {
-        public static readonly string[] Stations =
+        /// <summary>The simulated network: these stations and those of the task tests.</summary>
+        public static string[] Stations
+        {
+            get { return TableStations.Concat(StationTaskStations).Concat(GeneralTaskStations).ToArray(); }
+        }
+
+        private static readonly string[] TableStations =
         {
             "host|.|58|0",
             "host|WMS-HOST-02|59|1",

@@ -609,6 +609,7 @@ namespace VelraNia
             }
             // Search and the two selection buttons are always added, whatever the active table is.
             AddTaskButton(GroupPanel, GetCanBeSetBtnPanel(GroupPanel), _fBTN_Search);
+            AddTaskButton(GroupPanel, GetCanBeSetBtnPanel(GroupPanel), _fBTN_SearchClient);
             AddTaskButton(GroupPanel, GetCanBeSetBtnPanel(GroupPanel), _fBTN_SelectAll);
             AddTaskButton(GroupPanel, GetCanBeSetBtnPanel(GroupPanel), _fBTN_UnSelectAll);
             if (m_bShowTaskItem_TurnOffTheDisplay)

@@ -559,6 +559,7 @@ namespace VelraNia
 			AddTaskButton(_fpanelR_Top, _fpnT_BTN_5, _fBTN_Restart);
 			AddTaskButton(_fpanelR_Top, _fpnT_BTN_6, _fBTN_UpdateFW);
 			AddTaskButton(_fpanelR_Top, _fpnT_BTN_7, _fBTN_IdentifyClient, nUniqueID, dC3Version);
+			AddTaskButton(_fpanelR_Top, GetCanBeSetBtnPanel(_fpanelR_Top), _fBTN_PWD);
 			AddGerericTaskGroupItem_Normal(_fpanelR_Bottom, _fpnT_BTN_9, nUniqueID);
         }
 

@@ -1,0 +1,11 @@
+using Xunit;
+
+namespace VelraNia.Tests
+{
+    public partial class AddInFixture
+    {
+        private static readonly string[] GeneralTaskStations =
+        {
+        };
+    }
+}
