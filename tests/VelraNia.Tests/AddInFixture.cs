@@ -42,6 +42,8 @@ namespace VelraNia.Tests
 
         private readonly string m_sStationsFile;
 
+        private readonly TraceLines m_Trace = new TraceLines();
+
         public Form Window { get; private set; }
         public MyCustomWinformControl Control { get; private set; }
 
@@ -50,6 +52,7 @@ namespace VelraNia.Tests
             m_sStationsFile = Path.Combine(Path.GetTempPath(), "vn-addin-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllLines(m_sStationsFile, Stations);
             Environment.SetEnvironmentVariable("VELRANIA_STATIONS", m_sStationsFile);
+            System.Diagnostics.Trace.Listeners.Add(m_Trace);
 
             Window = UiThread.Run(() => Dashboard.DashboardHost.Open(typeof(TopLevelTabPageProvider).Assembly).Single());
             Control = TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl;
@@ -111,6 +114,30 @@ namespace VelraNia.Tests
             return found;
         }
 
+        /// <summary>
+        /// Answers an open window, a message box or a dialog, as the user does with one of its
+        /// buttons; the window runs on the thread that opened it.
+        /// </summary>
+        public void Answer(Form form, DialogResult result)
+        {
+            form.Invoke((Action)delegate { form.DialogResult = result; });
+        }
+
+        /// <summary>Waits until the add-in has traced a message box whose text holds the given text.</summary>
+        public bool WaitForMessage(string sText, int nSeconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(nSeconds);
+            while (DateTime.Now < end)
+            {
+                if (m_Trace.Lines().Any(l => l.Contains("MESSAGEBOXEX") && l.Contains(sText.Replace("\n", " "))))
+                {
+                    return true;
+                }
+                Thread.Sleep(200);
+            }
+            return false;
+        }
+
         /// <summary>The text of the given column of every row of a table, in row order.</summary>
         public string[] Column(ObjectTable.Models.Table table, int nColumn)
         {
@@ -129,8 +156,36 @@ namespace VelraNia.Tests
 
         public void Dispose()
         {
+            System.Diagnostics.Trace.Listeners.Remove(m_Trace);
             Ui(delegate { Window.Close(); });
             File.Delete(m_sStationsFile);
+        }
+    }
+
+    /// <summary>Keeps every line the add-in traces.</summary>
+    public class TraceLines : System.Diagnostics.TraceListener
+    {
+        private readonly System.Collections.Generic.List<string> m_Lines = new System.Collections.Generic.List<string>();
+
+        public string[] Lines()
+        {
+            lock (m_Lines)
+            {
+                return m_Lines.ToArray();
+            }
+        }
+
+        public override void Write(string message)
+        {
+            WriteLine(message);
+        }
+
+        public override void WriteLine(string message)
+        {
+            lock (m_Lines)
+            {
+                m_Lines.Add(message);
+            }
         }
     }
 }
