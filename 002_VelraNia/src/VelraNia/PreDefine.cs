@@ -334,7 +334,6 @@ namespace VelraNia
         public static ArrayList g_objAssignmentCellList;
         public static bool bQuestionsIsRunning;
         public static bool bInProcess_Xenapp_SetupUser;
-        public static bool bShowLicenseInfo;
 
         #endregion
     }
