@@ -125,7 +125,7 @@ namespace VelraNia
                 m_nProgressBarMaxNumber = 30;
                 Dlg_Progress.StartProgress(sRunTask,
                                            m_nProgressBarMaxNumber);
-                m_ProgressBarWorker.RunWorkerAsync(); // Start Progress : Start means execute to method of ProgressBarWorker_DoWork.
+                m_ProgressBarWorker.RunWorkerAsync(m_nProgressBarMaxNumber);
             }
         }
 
