@@ -513,9 +513,12 @@ namespace VelraNia
                 this.ShowEvaluationVersionMessage();
             }
 
-            // The power-saving flag is read once at load time; later registry changes are not
-            // picked up until the control loads again.
+            // The flags are read once at load time, and the task panel built before them is
+            // built again; later registry changes are not picked up until the control loads again.
             m_bShowTaskItem_TurnOffTheDisplay = GetReg_FlagPowerSaving();
+            m_bShowTaskItem_FailoverHost = GetReg_FailoverHost();
+            m_bShowTaskItem_FailoverStation = GetReg_FailoverStation();
+            SetTaskButtonUISafe();
         }
 
         #endregion Background Worker
