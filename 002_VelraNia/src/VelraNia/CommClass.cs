@@ -52,8 +52,9 @@ namespace VelraNia
         }
 
         /// <summary>
-        /// Owner overloads pass owner straight to MessageBox.Show; a WindowWrapper serves when only
-        /// a handle is available.
+        /// Owner overloads pass owner to MessageBox.Show; a WindowWrapper serves when only a handle
+        /// is available. A zero handle (the desktop; Process.MainWindowHandle is always 0 under Mono,
+        /// whose MessageBox fails on an owner it does not know) shows the box without an owner.
         /// </summary>
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
@@ -61,7 +62,7 @@ namespace VelraNia
 
             CommFun.DebugTrace(DEBUG_TAG.MESSAGEBOXEX,
                                    string.Format(" {0}", text.Replace("\n", " ")));
-            DialogResult dr = MessageBox.Show(owner, text, caption, buttons, icon);
+            DialogResult dr = MessageBox.Show(owner.Handle == IntPtr.Zero ? null : owner, text, caption, buttons, icon);
 
             MyCustomWinformControl.SetCorrectTopMostDialog(false);
             return dr;
@@ -73,7 +74,7 @@ namespace VelraNia
 
             CommFun.DebugTrace(DEBUG_TAG.MESSAGEBOXEX,
                                    string.Format(" {0}", text.Replace("\n", " ")));
-            DialogResult dr = MessageBox.Show(owner, text, caption, buttons);
+            DialogResult dr = MessageBox.Show(owner.Handle == IntPtr.Zero ? null : owner, text, caption, buttons);
 
             MyCustomWinformControl.SetCorrectTopMostDialog(false);
             return dr;
@@ -85,7 +86,7 @@ namespace VelraNia
 
             CommFun.DebugTrace(DEBUG_TAG.MESSAGEBOXEX,
                                    string.Format(" {0}", text.Replace("\n", " ")));
-            DialogResult dr = MessageBox.Show(owner, text, caption);
+            DialogResult dr = MessageBox.Show(owner.Handle == IntPtr.Zero ? null : owner, text, caption);
 
             MyCustomWinformControl.SetCorrectTopMostDialog(false);
             return dr;
