@@ -19,24 +19,25 @@ namespace VelraNia
     }
 
     /// <summary>
-    /// Display power saving: minutes until the display turns off, 0 = never. Sent to the
-    /// station as one byte.
+    /// Display power saving: the byte a station keeps for the time until its display turns
+    /// off, 0 = never. The values are the ones Dlg_TurnOffAllTheDisplay reads back into its
+    /// combo entries (2 = 1 minute ... 240 = 2 hours).
     /// </summary>
     public enum POWERSAVING_VALUE
     {
         NEVER = 0,
-        MIN_1 = 1,
-        MIN_2 = 2,
-        MIN_3 = 3,
-        MIN_5 = 5,
-        MIN_10 = 10,
-        MIN_15 = 15,
-        MIN_20 = 20,
-        MIN_25 = 25,
-        MIN_30 = 30,
-        MIN_45 = 45,
-        HR_1 = 60,
-        HR_2 = 120
+        MIN_1 = 2,
+        MIN_2 = 4,
+        MIN_3 = 6,
+        MIN_5 = 10,
+        MIN_10 = 20,
+        MIN_15 = 30,
+        MIN_20 = 40,
+        MIN_25 = 50,
+        MIN_30 = 60,
+        MIN_45 = 80,
+        HR_1 = 120,
+        HR_2 = 240
     }
 
     /// <summary>
