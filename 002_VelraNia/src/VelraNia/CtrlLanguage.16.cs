@@ -126,7 +126,7 @@ namespace VelraNia
             PreDefine.STR_SVR_SETHOTKEY_ERROR   = "הגדרת מקש ישיר נכשלה.";
             PreDefine.STR_RETURN_ERROR          = "חזרה נכשלה.";
             PreDefine.STR_ASSIGN                = "האם ברצונך להקצות לקוח זה לשרת זה?";
-            PreDefine.STR_UNASSIGN              = "חלק מהלקוחות שבחרת מחוברים כעת ונמצאים בשימוש. ביצוע 'נקה הקצאה' על לקוחות אלו ינתק אותם מהמארח(ים) ויפסיק הפעלות עבודה הפועלות בהם./nהאם אתה בטוח שברצונך להמשיך?";
+            PreDefine.STR_UNASSIGN              = "חלק מהלקוחות שבחרת מחוברים כעת ונמצאים בשימוש. ביצוע 'נקה הקצאה' על לקוחות אלו ינתק אותם מהמארח(ים) ויפסיק הפעלות עבודה הפועלות בהם.\nהאם אתה בטוח שברצונך להמשיך?";
             PreDefine.STR_RESTART               = "האם ברצונך להפעיל מחדש את ההתקן?";
             
             PreDefine.STR_FILEPATH_ERROR        = "נתיב הקובץ ארוך מדי.";
@@ -139,13 +139,13 @@ namespace VelraNia
 
 
             // 多重選擇提示.
-            PreDefine.STR_SELECTION_ASSIGNED_REMIND =   "בחרת לקוחות מרובים במצב מוקצה ולא מוקצה./n/nאם ברצונך להקצות אותם למחשב אחר, עליך לנקות ראשית את ההקצאות של הלקוחות המוקצים./n/nאם ברצונך לנקות את ההקצאות, בחר רק בלקוחות המוקצים כדי לבצע את הפעולה. ";
-            PreDefine.STR_SELECTION_DIFFSEGMENT_REMIND = "בחרת לקוח אחד או יותר שכתובת ה-IP שלהם שייכת למקטע רשת שונה מזה של המחשב שלך/n/nעליך לשנות את כתובת ה-IP של לקוחות אלו למקטע הרשת שבו נמצא המחשב שלך כדי לבצע פעולות 'הקצאה/ניקוי הקצאה'."; 
+            PreDefine.STR_SELECTION_ASSIGNED_REMIND =   "בחרת לקוחות מרובים במצב מוקצה ולא מוקצה.\n\nאם ברצונך להקצות אותם למחשב אחר, עליך לנקות ראשית את ההקצאות של הלקוחות המוקצים.\n\nאם ברצונך לנקות את ההקצאות, בחר רק בלקוחות המוקצים כדי לבצע את הפעולה. ";
+            PreDefine.STR_SELECTION_DIFFSEGMENT_REMIND = "בחרת לקוח אחד או יותר שכתובת ה-IP שלהם שייכת למקטע רשת שונה מזה של המחשב שלך\n\nעליך לשנות את כתובת ה-IP של לקוחות אלו למקטע הרשת שבו נמצא המחשב שלך כדי לבצע פעולות 'הקצאה/ניקוי הקצאה'."; 
             PreDefine.STR_SELECTION_NOTWORK_WARNING =   "בחרת לקוח בלתי מתפקד אחד או יותר.";
             PreDefine.STR_SELECTION_NO_DO_MULTI_TASK_WARNING = "לא ניתן לבצע את פריט המשימה \"{0}\" על לקוחות מרובים. ";
             PreDefine.STR_SELECTION_NOT_ASSIGNED_WARNING = "בחרת לקוח אחד או יותר שלא הוקצו.";
             PreDefine.STR_SELECTION_ASSIGNED_OCCUPIED_WARNING = "בחרת לקוח אחד או יותר שחוברו באמצעות שרתים אחרים.";
-            PreDefine.STR_SELECTION_ASSIGNED_WARNING = "בחרת לקוח אחד או יותר שהוקצו לשרתים אחרים./n/nאם ברצונך לבצע את משימה \"{0}\", עליך לנקות ראשית את ההקצאות שלהם.";
+            PreDefine.STR_SELECTION_ASSIGNED_WARNING = "בחרת לקוח אחד או יותר שהוקצו לשרתים אחרים.\n\nאם ברצונך לבצע את משימה \"{0}\", עליך לנקות ראשית את ההקצאות שלהם.";
             PreDefine.STR_IP_OCCUPIED_ERROR =           "כתובת ה-IP אינה חוקית מכיוון שנמצאה כתובות IP כפולה ברשת.";
             PreDefine.STR_IP_IS_NOT_VALID_ERROR =       "IP/רשת משנה אינם חוקיים";
             PreDefine.STR_IP_OUT_RANGE_BOX1     =       " אינו חוקי. הזן ערך בין 1 ו-223.";
@@ -158,7 +158,7 @@ namespace VelraNia
             PreDefine.STR_IP_IS_SAME_WITH_LOCAL_PC_WARNING = "The server IP address \"{0}\" is illegal because a duplicate IP address is the same with local machine.";
             PreDefine.STR_SERVICE_BUSY_WARNING =        "שם הלקוח: \t{0}\nכתובת IP: \t{1}\nMAC: \t\t{2}\n\nהלקוח עסוק כעת. נסה שוב מאוחר יותר.";
             PreDefine.STR_NETWORK_BUSY_WARNING =        "שם הלקוח: \t{0}\nכתובת IP: \t{1}\nMAC: \t\t{2}\n\nהרשת עמוסה כעת. נסה שוב מאוחר יותר.";
-            PreDefine.STR_OPERATION_TIMEOUT =           "התכנית ממתינה עדיין לתגובה מהתחנה./nבדוק מאוחר יותר אם המשימה שהתבקשה בוצעה בהצלחה./nאם לא, נסה שוב.";
+            PreDefine.STR_OPERATION_TIMEOUT =           "התכנית ממתינה עדיין לתגובה מהתחנה.\nבדוק מאוחר יותר אם המשימה שהתבקשה בוצעה בהצלחה.\nאם לא, נסה שוב.";
             PreDefine.STR_REMOTE_HOST_BUSY =            "שם הלקוח: \t{0}\nכתובת IP: \t{1}\nMAC: \t\t{2}\n\nהמערכת המרוחקת עמוסה. נסה שוב מאוחר יותר.";
             PreDefine.STR_LOCAL_HOST_BUSY =             "התכנית מעבדת פעולה. נסה שוב מאוחר יותר.";
             PreDefine.STR_TABLE_NO_ITEM =               "אין פריטים בתצוגה";
