@@ -53,6 +53,9 @@ namespace VelraNia.Tests
             File.WriteAllLines(m_sStationsFile, Stations);
             Environment.SetEnvironmentVariable("VELRANIA_STATIONS", m_sStationsFile);
             System.Diagnostics.Trace.Listeners.Add(m_Trace);
+            // The page reads its display power-saving flag when it loads (GeneralTaskTests).
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service")
+                .SetValue("DisplayPowerSaving", 1, Microsoft.Win32.RegistryValueKind.DWord);
 
             Window = UiThread.Run(() => Dashboard.DashboardHost.Open(typeof(TopLevelTabPageProvider).Assembly).Single());
             Control = TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl;
