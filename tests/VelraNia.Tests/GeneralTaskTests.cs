@@ -348,7 +348,6 @@ namespace VelraNia.Tests
         [Fact]
         public void TheBackupButtonsFollowTheRegistryFlags()
         {
-            m_AddIn.Search("G-Find-01");
             Assert.Equal(1, RegistryValue("WMS_FAILOVER_HOST"));
             Assert.NotNull(m_AddIn.FindButton("_fBTN_BackupHost"));
             try
@@ -652,7 +651,6 @@ namespace VelraNia.Tests
             {
                 typeof(MyCustomWinformControl).GetMethod("MyCustomWinformControl_Load", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(m_AddIn.Control, new object[] { m_AddIn.Control, EventArgs.Empty });
-                m_AddIn.Control.SetTaskButtonUISafe();
             });
         }
 
