@@ -91,12 +91,13 @@ namespace VelraNia
         }
 
         /// <summary>
-        /// Closes the dialog from code: true ends it as Cancel (the caller then stops identifying),
-        /// false as Abort (identifying did not start, so there is nothing to stop).
+        /// Closes the dialog from code with the result of the identify request (the failure path
+        /// passes false). It ends as Cancel all the same, so the caller sends the stop-identify
+        /// task: only that task gives the rows and check boxes back (StopProgressBar).
         /// </summary>
-        public void OnClose(bool bCancel)
+        public void OnClose(bool bResult)
         {
-            this.DialogResult = bCancel ? DialogResult.Cancel : DialogResult.Abort;
+            this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
         #endregion

@@ -152,9 +152,15 @@ namespace VelraNia
         private static void LoadForm()
         {
             // Reading Handle forces the handle to be created on this background thread, and later
-            // InvokeRequired checks are made against that thread.
+            // InvokeRequired checks are made against that thread, which runs them until the
+            // progress is closed.
             IntPtr handle = m_ProgressBarDlg.Handle;
             m_ProgressBarDlg.InitializeMember();
+            while (!m_bClose)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
 
         }
 
