@@ -1429,3 +1429,18 @@ int est_set_display_powersaving_value(uint32_t ip, uint8_t value)
 {
     return display_request(ip, JOB_DISPLAY_SET, value);
 }
+
+/* ---------------------------------------------------------------- not a service call */
+
+/* What a person sees on the simulated station: 1 while it shows its identify signal, 0 when
+ * not, -1 for an unknown station. No ServiceClientAPI call reads this; the tests do. */
+int estsim_station_identifying(uint64_t mac)
+{
+    struct station *st;
+    int ret;
+    pthread_mutex_lock(&g_lock);
+    st = find_station(mac);
+    ret = st == NULL ? -1 : st->identifying;
+    pthread_mutex_unlock(&g_lock);
+    return ret;
+}

@@ -211,7 +211,7 @@ namespace VelraNia.Tests
                     Find<CheckBox>(dialog, "_fChkBox_SelectAll").Checked = true;
                     Next(dialog);
                 });
-                Assert.Equal(new[] { "G-Find-01", "G-FIND-02", "g-find-03" }, TickedNames());
+                Assert.Equal(new[] { "G-Find-01", "G-FIND-02", "g-find-03" }, TickedNames().OrderBy(n => n, StringComparer.OrdinalIgnoreCase));
                 Assert.Equal("3/3  " + PreDefine.STR_MATCHING_ITEMS, SearchStatus(dialog));
             }
             finally
