@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -145,6 +147,63 @@ namespace VelraNia.Tests
         public string[] Column(ObjectTable.Models.Table table, int nColumn)
         {
             return Ui(() => table.TableModel.Rows.Cast<ObjectTable.Models.Row>().Select(r => r.Cells[nColumn].Text).ToArray());
+        }
+
+        /// <summary>The index of the row whose column shows the text.</summary>
+        public static int RowOf(ObjectTable.Models.Table table, int nColumn, string sText)
+        {
+            for (int i = 0; i < table.TableModel.Rows.Count; i++)
+            {
+                if (table.TableModel.Rows[i].Cells[nColumn].Text == sText)
+                {
+                    return i;
+                }
+            }
+            throw new InvalidOperationException(sText + " is not in the table: "
+                + string.Join(", ", table.TableModel.Rows.Cast<ObjectTable.Models.Row>().Select(r => r.Cells[nColumn].Text)));
+        }
+
+        /// <summary>A control of a dialog, by name.</summary>
+        public static T Find<T>(Form form, string sName) where T : System.Windows.Forms.Control
+        {
+            return form.Controls.Find(sName, true).OfType<T>().First();
+        }
+
+        /// <summary>Selects the host in the host table, as a click does, and waits until the page works on it.</summary>
+        public void SelectHost(string sHost)
+        {
+            ObjectTable.Models.Table hosts = MyCustomWinformControl.m_obtHostPClvi;
+            Assert.True(WaitFor(() => Column(hosts, 0).Contains(sHost)), sHost + " is not in the host table");
+            Ui(() => hosts.TableModel.Selections.SelectCell(RowOf(hosts, 0, sHost), 0));
+            Assert.True(WaitFor(() => MyCustomWinformControl.m_ActiveHostName == sHost));
+        }
+
+        /// <summary>
+        /// Right-clicks the row as the user does and clicks the menu entry of the button, without
+        /// waiting: the entry may open a dialog.
+        /// </summary>
+        public void MenuClick(ObjectTable.Models.Table table, string sRow, string sButton)
+        {
+            ContextMenuStrip menu = null;
+            ToolStripMenuItem item = null;
+            Ui(delegate
+            {
+                int nRow = RowOf(table, 1, sRow);
+                table.EnsureVisible(nRow, 1);
+                Rectangle cell = (Rectangle)typeof(ObjectTable.Models.Table).GetMethod("CellRect", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(table, new object[] { nRow, 1 });
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+
+                menu = (ContextMenuStrip)typeof(MyCustomWinformControl).GetField("m_TaskContextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Control);
+                string sText = ((ButtonEx)Control.Controls.Find(sButton, true)[0]).ButtonText;
+                item = menu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == sText);
+            });
+            Post(delegate
+            {
+                menu.Close();
+                item.PerformClick();
+            });
         }
 
         /// <summary>Searches the network from the page and waits until the clients table shows the station.</summary>

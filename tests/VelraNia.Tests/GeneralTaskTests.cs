@@ -13,6 +13,7 @@ using Microsoft.Win32;
 using Microsoft.WindowsServerSolutions.Administration.ObjectModel;
 using ObjectTable.Models;
 using Xunit;
+using static VelraNia.Tests.AddInFixture;
 
 namespace VelraNia.Tests
 {
@@ -70,9 +71,9 @@ namespace VelraNia.Tests
 
             m_AddIn.Click("_fBTN_SelectAll");
             Assert.True(m_AddIn.WaitFor(() => Ticks(Scan).All(t => t)));
-            MenuClick(Scan, "G-Find-01", "_fBTN_UnSelectAll");
+            m_AddIn.MenuClick(Scan, "G-Find-01", "_fBTN_UnSelectAll");
             Assert.True(m_AddIn.WaitFor(() => Ticks(Scan).All(t => !t)));
-            MenuClick(Scan, "G-Find-01", "_fBTN_SelectAll");
+            m_AddIn.MenuClick(Scan, "G-Find-01", "_fBTN_SelectAll");
             Assert.True(m_AddIn.WaitFor(() => Ticks(Scan).All(t => t)));
             m_AddIn.Click("_fBTN_UnSelectAll");
             Assert.True(m_AddIn.WaitFor(() => Ticks(Scan).All(t => !t)));
@@ -369,7 +370,7 @@ namespace VelraNia.Tests
         public void TurnOffDisplay_ShowsEveryStationsValue_AndSetsTheTickedOnes()
         {
             m_AddIn.Search("G-Dark-06");
-            SelectHost("G-HOST-04");
+            m_AddIn.SelectHost("G-HOST-04");
             Form dialog = null;
             try
             {
@@ -396,7 +397,7 @@ namespace VelraNia.Tests
             finally
             {
                 Close(dialog, "_fBtn_Cancel");
-                SelectHost(Dns.GetHostName());
+                m_AddIn.SelectHost(Dns.GetHostName());
             }
         }
 
@@ -483,27 +484,9 @@ namespace VelraNia.Tests
             }
         }
 
-        private static T Find<T>(Form form, string sName) where T : Control
-        {
-            return form.Controls.Find(sName, true).OfType<T>().First();
-        }
-
         private static object Field(object target, string sName)
         {
             return target.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        private static int RowOf(Table table, int nColumn, string sText)
-        {
-            for (int i = 0; i < table.TableModel.Rows.Count; i++)
-            {
-                if (table.TableModel.Rows[i].Cells[nColumn].Text == sText)
-                {
-                    return i;
-                }
-            }
-            throw new InvalidOperationException(sText + " is not in the table: "
-                + string.Join(", ", table.TableModel.Rows.Cast<Row>().Select(r => r.Cells[nColumn].Text)));
         }
 
         /// <summary>Gives the table the focus, as a click does; the page then works on it.</summary>
@@ -537,25 +520,6 @@ namespace VelraNia.Tests
         private bool OnThePage(string sButton)
         {
             return m_AddIn.Control.Controls.Find(sButton, true).Any(b => b.Parent != null && b.Visible);
-        }
-
-        /// <summary>Right-clicks the row as the user does and clicks the menu entry of the button.</summary>
-        private void MenuClick(Table table, string sRow, string sButton)
-        {
-            m_AddIn.Ui(delegate
-            {
-                int nRow = RowOf(table, 1, sRow);
-                table.EnsureVisible(nRow, 1);
-                Rectangle cell = (Rectangle)typeof(Table).GetMethod("CellRect", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(table, new object[] { nRow, 1 });
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(table, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
-
-                ContextMenuStrip menu = (ContextMenuStrip)Field(m_AddIn.Control, "m_TaskContextMenu");
-                string sText = ((ButtonEx)m_AddIn.Control.Controls.Find(sButton, true)[0]).ButtonText;
-                menu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == sText).PerformClick();
-                menu.Close();
-            });
         }
 
         private void ShowTheHosts()
@@ -652,14 +616,6 @@ namespace VelraNia.Tests
                 typeof(MyCustomWinformControl).GetMethod("MyCustomWinformControl_Load", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(m_AddIn.Control, new object[] { m_AddIn.Control, EventArgs.Empty });
             });
-        }
-
-        /// <summary>Selects the host in the host table, as a click does.</summary>
-        private void SelectHost(string sHost)
-        {
-            Table hosts = MyCustomWinformControl.m_obtHostPClvi;
-            m_AddIn.Ui(() => hosts.TableModel.Selections.SelectCell(RowOf(hosts, 0, sHost), 0));
-            Assert.True(m_AddIn.WaitFor(() => MyCustomWinformControl.m_ActiveHostName == sHost));
         }
 
         private Form OpenSearchClient()

@@ -1,15 +1,14 @@
 using System;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using ObjectTable.Models;
 using Xunit;
+using static VelraNia.Tests.AddInFixture;
 
 namespace VelraNia.Tests
 {
@@ -91,11 +90,6 @@ namespace VelraNia.Tests
         private static Table Assigned
         {
             get { return MyCustomWinformControl.m_obtDeviceAssignlvi; }
-        }
-
-        private static Table Hosts
-        {
-            get { return MyCustomWinformControl.m_obtHostPClvi; }
         }
 
         #region Helpers
@@ -193,13 +187,6 @@ namespace VelraNia.Tests
             m_AddIn.Post(delegate { offered.PerformClick(); });
         }
 
-        /// <summary>Selects the host whose assigned stations the page shows, as a click does.</summary>
-        private void SelectHost(string host)
-        {
-            Assert.True(m_AddIn.WaitFor(() => m_AddIn.Column(Hosts, 0).Contains(host)));
-            m_AddIn.Ui(delegate { Hosts.TableModel.Selections.SelectCell(Array.IndexOf(m_AddIn.Column(Hosts, 0), host), 0); });
-        }
-
         /// <summary>Waits for an open window with exactly this title.</summary>
         private Form Window(string title)
         {
@@ -237,21 +224,16 @@ namespace VelraNia.Tests
             m_AddIn.Answer(Box(text, nth), result);
         }
 
-        private static T Field<T>(Form dialog, string name) where T : Control
-        {
-            return (T)dialog.Controls.Find(name, true)[0];
-        }
-
         /// <summary>Sets a text box of a dialog (without waiting: a check may open a message box).</summary>
         private static void Type(Form dialog, string box, string text)
         {
-            dialog.BeginInvoke((Action)delegate { Field<TextBox>(dialog, box).Text = text; });
+            dialog.BeginInvoke((Action)delegate { Find<TextBox>(dialog, box).Text = text; });
         }
 
         /// <summary>Clicks a button of a dialog (without waiting: it may open a message box).</summary>
         private static void Press(Form dialog, string button)
         {
-            dialog.BeginInvoke((Action)delegate { Field<Button>(dialog, button).PerformClick(); });
+            dialog.BeginInvoke((Action)delegate { Find<Button>(dialog, button).PerformClick(); });
         }
 
         private bool Closed(Form dialog)
@@ -295,7 +277,7 @@ namespace VelraNia.Tests
         public void AssignWhileAnotherHostIsSelectedGivesTheStationToThatHost()
         {
             Show("S-ToHost2");
-            SelectHost("WMS-HOST-02");
+            m_AddIn.SelectHost("WMS-HOST-02");
             try
             {
                 Run(Scan, "_fBTN_Assign", "S-ToHost2");
@@ -307,7 +289,7 @@ namespace VelraNia.Tests
             finally
             {
                 Idle();
-                SelectHost(Dns.GetHostName());
+                m_AddIn.SelectHost(Dns.GetHostName());
             }
             Assert.True(Shows(Scan, "S-ToHost2", 3, "WMS-HOST-02"));
         }
@@ -363,7 +345,7 @@ namespace VelraNia.Tests
         {
             Run(Scan, "_fBTN_Network", "S-Dhcp");
             Form dialog = Window(PreDefine.DLG_NETWORK_TXT);
-            dialog.BeginInvoke((Action)delegate { Field<CheckBox>(dialog, "_fChkBox_dhcp").Checked = true; });
+            dialog.BeginInvoke((Action)delegate { Find<CheckBox>(dialog, "_fChkBox_dhcp").Checked = true; });
             Press(dialog, "_fBtn_Submit");
 
             Assert.True(Shows(Scan, "S-Dhcp", 12, "1"));
@@ -461,20 +443,7 @@ namespace VelraNia.Tests
         public void ATaskRunsFromTheContextMenuOfATickedRow()
         {
             Offer(Scan, "_fBTN_SetLocation", "S-Menu");
-            ContextMenuStrip menu = m_AddIn.Ui(delegate
-            {
-                int nRow = Array.IndexOf(m_AddIn.Column(Scan, 1), "S-Menu");
-                Rectangle cell = (Rectangle)typeof(Table).GetMethod("CellRect", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Scan, new object[] { nRow, 1 });
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(Scan, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
-                return (ContextMenuStrip)typeof(MyCustomWinformControl).GetField("m_TaskContextMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m_AddIn.Control);
-            });
-            m_AddIn.Post(delegate
-            {
-                ToolStripItem item = menu.Items.Cast<ToolStripItem>().First(i => i.Text == PreDefine.TASKITEM_SETLOCATION);
-                menu.Close();
-                item.PerformClick();
-            });
+            m_AddIn.MenuClick(Scan, "S-Menu", "_fBTN_SetLocation");
             Form dialog = Window(PreDefine.DLG_SETLOCATION_TXT);
             Type(dialog, "_ftxtName", "Menu room");
             Press(dialog, "_fBtn_Submit");
@@ -519,7 +488,7 @@ namespace VelraNia.Tests
 
             // Remote host busy: the other host's station is in use there.
             Show("S-InUse");
-            SelectHost("WMS-HOST-03");
+            m_AddIn.SelectHost("WMS-HOST-03");
             try
             {
                 Run(Assigned, "_fBTN_UnAssign", "S-InUse");
@@ -529,7 +498,7 @@ namespace VelraNia.Tests
             }
             finally
             {
-                SelectHost(Dns.GetHostName());
+                m_AddIn.SelectHost(Dns.GetHostName());
             }
             Assert.Equal("WMS-HOST-03", Text(Info("S-InUse").owner_name));
         }
@@ -585,7 +554,7 @@ namespace VelraNia.Tests
         public void AssignRefusesAHostNameWithAnUnderscore()
         {
             Show("S-Under");
-            SelectHost("S_HOST");
+            m_AddIn.SelectHost("S_HOST");
             try
             {
                 Run(Scan, "_fBTN_Assign", "S-Under");
@@ -593,7 +562,7 @@ namespace VelraNia.Tests
             }
             finally
             {
-                SelectHost(Dns.GetHostName());
+                m_AddIn.SelectHost(Dns.GetHostName());
             }
             Assert.Equal("N/A", Cell(Scan, "S-Under", 3));
         }
@@ -661,7 +630,7 @@ namespace VelraNia.Tests
 
             Type(dialog, "_ftxtIPBox1", "300");
             Reply("300" + PreDefine.STR_IP_OUT_RANGE_BOX1, DialogResult.OK);
-            Assert.True(m_AddIn.WaitFor(() => Field<TextBox>(dialog, "_ftxtIPBox1").Text == "223"));
+            Assert.True(m_AddIn.WaitFor(() => Find<TextBox>(dialog, "_ftxtIPBox1").Text == "223"));
 
             // Another station's address.
             Type(dialog, "_ftxtIPBox1", "192");
