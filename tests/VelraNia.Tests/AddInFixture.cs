@@ -62,7 +62,17 @@ namespace VelraNia.Tests
             Window = UiThread.Run(() => Dashboard.DashboardHost.Open(typeof(TopLevelTabPageProvider).Assembly).Single());
             Control = TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl;
             Ui(delegate { Window.Show(); });
+
+            // The page searches the network by itself after start; the tests begin once its
+            // tables show that search (StationTablesTests reads what they showed).
+            WaitFor(() => Column(MyCustomWinformControl.m_obtHostPClvi, 0).Contains("WMS-HOST-02"));
+            ClientsAtStart = Column(MyCustomWinformControl.m_obtDeviceScanlvi, 1);
+            AssignedAtStart = Column(MyCustomWinformControl.m_obtDeviceAssignlvi, 1);
         }
+
+        /// <summary>The names in the clients and assigned tables after start, before any test clicked.</summary>
+        public string[] ClientsAtStart { get; private set; }
+        public string[] AssignedAtStart { get; private set; }
 
         /// <summary>Runs on the UI thread and waits for the result.</summary>
         public T Ui<T>(Func<T> code)
@@ -214,6 +224,16 @@ namespace VelraNia.Tests
             Click("_fBTN_Search");
             Assert.True(WaitFor(() => Column(MyCustomWinformControl.m_obtDeviceScanlvi, 1).Contains(sStation)
                 || Column(MyCustomWinformControl.m_obtDeviceAssignlvi, 1).Contains(sStation)), "search did not show " + sStation);
+        }
+
+        /// <summary>The start command in a process of its own, with the environment the caller sets.</summary>
+        public static System.Diagnostics.Process StartDashboard(Action<System.Diagnostics.ProcessStartInfo> environment)
+        {
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono",
+                "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dashboard.exe") + "\"");
+            start.UseShellExecute = false;
+            environment(start);
+            return System.Diagnostics.Process.Start(start);
         }
 
         public void Dispose()

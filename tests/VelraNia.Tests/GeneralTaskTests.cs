@@ -738,12 +738,12 @@ namespace VelraNia.Tests
         /// <summary>The start command in a process of its own, with the given system language.</summary>
         private static Process StartDashboard(string sLang)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dashboard.exe") + "\"");
-            start.UseShellExecute = false;
-            start.EnvironmentVariables["LANG"] = sLang;
-            start.EnvironmentVariables.Remove("LC_ALL");
-            start.EnvironmentVariables.Remove("LC_MESSAGES");
-            return Process.Start(start);
+            return AddInFixture.StartDashboard(delegate (ProcessStartInfo start)
+            {
+                start.EnvironmentVariables["LANG"] = sLang;
+                start.EnvironmentVariables.Remove("LC_ALL");
+                start.EnvironmentVariables.Remove("LC_MESSAGES");
+            });
         }
 
         #endregion

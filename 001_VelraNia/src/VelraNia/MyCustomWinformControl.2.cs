@@ -701,5 +701,136 @@ namespace VelraNia
             // timer is already running.
             InitializePowerShell();
         }
+
+        /// <summary>
+        /// Static teardown that reaches the instance lock through TopLevelTabPageProvider; it stops
+        /// the receive thread before calling est_destroy and then stops the polling thread, and
+        /// shows any exception in a message box instead of throwing it.
+        /// </summary>
+        public static void DeleteReceiveEventThread()
+        {
+            // The lock must be held to call Monitor.Pulse, which otherwise throws; the pulse wakes
+            // one thread waiting on m_ThreadLock so it does not stay blocked during shutdown.
+            lock (TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_ThreadLock)
+            {
+                Monitor.Pulse(TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_ThreadLock);
+            }
+
+            try
+            {
+                // Signaling the kill event lets a thread waiting on it return; the handle is then
+                // closed and zeroed, so a second call skips this block and CreateServiceClient
+                // will create a fresh event.
+                if (m_hKillReceiveEvent != IntPtr.Zero)
+                {
+                    Win32API.SetEvent(m_hKillReceiveEvent);
+                    Win32API.CloseHandle(m_hKillReceiveEvent);
+                    m_hKillReceiveEvent = IntPtr.Zero;
+                }
+
+                // Waits up to 1000 ms for the receive thread to end on its own; a null thread,
+                // never started, skips the wait, and an unfinished thread after that second is
+                // interrupted and aborted.
+                if (m_ReceiveThread != null && !m_ReceiveThread.Join(1000)) // need abort
+                {
+                    m_ReceiveThread.Interrupt(); // Temporary for this.Join() wont return if the thread was blocked.
+                    m_ReceiveThread.Abort();
+                }
+
+                //Shut down service client
+                CommFun.DebugTrace("est_destroy");
+                // est_destroy runs only after the receive thread has ended or been aborted.
+                ServiceClientAPI.est_destroy();
+
+                //Kill polling thread
+                DeletePollingStationIDThread();
+            }
+            catch (Exception ee)
+            {
+                MessageBoxEx.Show(String.Format("Exception = {0}", ee), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Receive event thread to handle RD notify message.
+        /// </summary>
+        private void ReceiveEventThread()
+        {
+            // Local loop state; the m_ prefixes do not make these fields, and nothing outside this
+            // method can see or change them.
+            bool m_bIsExit = false;
+            uint m_nRetStatus = 99;
+            int m_nEventCount = 4;
+            // The array order fixes the wait index handled by the switch below: 0 kill, 1
+            // announcement, 2 success, 3 failure.
+            IntPtr[] m_arrEvents = new IntPtr[]{
+                m_hKillReceiveEvent,/// to kill receive event
+                m_hAnnouncementEvent,/// Annoncement receive event handle to update system status.
+                m_hSuccessedEvent,/// //PSM Operation successed event.
+                m_hFailedEvent,/// PSM Operation Failled event.
+            };
+            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, ">>>>");
+
+           
+            // Setup runs while holding m_ThreadLock. Monitor.Wait gives the lock up until another
+            // thread pulses it or five seconds pass, whichever comes first, so the setup steps
+            // below still run if no pulse ever arrives.
+            lock (m_ThreadLock)
+            {
+                Monitor.Wait(m_ThreadLock, TimeSpan.FromSeconds(5));
+                IsUnderlineInLocalHostname();
+                ///..Start background task to Search stations
+                StartBackgroundTask_SearchStations();
+                CreateUpdateStationIDThread();
+                GetLocalHotkeyFromReg();
+            }
+
+
+            // Only the kill signal ends the loop; after every other wake-up the thread goes
+            // straight back to waiting.
+            while (!m_bIsExit)
+            {
+                // With waitAll false and an infinite timeout, the call returns the index of a
+                // signalled handle. When several are signalled together, the lowest index is
+                // reported, so a pending kill takes precedence over the others.
+                m_nRetStatus = Win32API.WaitForMultipleObjects(m_nEventCount, m_arrEvents, false, -1);
+                // Return values outside 0 to 3 are not handled, and the loop simply waits again.
+                if (m_nRetStatus >= 0 && m_nRetStatus <= (m_nEventCount - 1))
+                {
+                    switch (m_nRetStatus)
+                    {
+                        case 0:/// Kill me signal
+                            m_bIsExit = true;
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Stop");
+                            break;
+
+                        case 1:///Announcement signal
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got Announcement");
+                            ////Update NxG status(IP,MAC,Status)
+                            StartBackgroundTask_UpdateStations();
+                            break;
+
+                        case 2: /// m_hSuccessedEvent
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got SuccessedEvent");
+                            // The flag passes the outcome of the operation: true here for success,
+                            // false in the failure case below.
+                            StartBackgroundTask_DeleteProgressBar(true);
+                            break;
+
+                        case 3: /// m_hFailedEvent
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got FailedEvent");
+                         
+                            StartBackgroundTask_DeleteProgressBar(false);
+                            break;
+
+                        default:
+                            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "default");
+                            break;
+                    }
+                }
+               
+            }
+            CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "<<<<");
+        }
     }
 }

@@ -675,52 +675,52 @@ namespace VelraNia
             m_ReceiveThread.Start();
         }
 
-        /// <summary>
-        /// Static teardown that reaches the instance lock through TopLevelTabPageProvider; it stops
-        /// the receive thread before calling est_destroy and then stops the polling thread, and
-        /// shows any exception in a message box instead of throwing it.
-        /// </summary>
         public static void DeleteReceiveEventThread()
         {
-            // The lock must be held to call Monitor.Pulse, which otherwise throws; the pulse wakes
-            // one thread waiting on m_ThreadLock so it does not stay blocked during shutdown.
-            lock (TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_ThreadLock)
-            {
-                Monitor.Pulse(TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_ThreadLock);
+            bool bIsLockTaken = false;
+
+            try {
+                // Pulses the thread lock first so a receive thread still in its startup
+                // Monitor.Wait stops waiting early instead of running out its five-second timeout.
+                // This method is static, so it reaches the lock through
+                // TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl, and that chain
+                // must be non-null when it is called.
+                Monitor.Enter(TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_ThreadLock, ref bIsLockTaken);
+                Monitor.Pulse( TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_ThreadLock);                
+            }            
+            finally {
+                if (bIsLockTaken) {
+                    Monitor.Exit(TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_ThreadLock);
+                }
             }
 
-            try
-            {
-                // Signaling the kill event lets a thread waiting on it return; the handle is then
-                // closed and zeroed, so a second call skips this block and CreateServiceClient
-                // will create a fresh event.
-                if (m_hKillReceiveEvent != IntPtr.Zero)
-                {
+
+            try {
+                // Setting the kill event wakes WaitForMultipleObjects at index 0 in
+                // ReceiveEventThread, which ends its loop. The handle is then closed and zeroed so
+                // CreateServiceClient makes a fresh event next time.
+                if (m_hKillReceiveEvent != IntPtr.Zero) {
                     Win32API.SetEvent(m_hKillReceiveEvent);
                     Win32API.CloseHandle(m_hKillReceiveEvent);
                     m_hKillReceiveEvent = IntPtr.Zero;
                 }
 
-                // Waits up to 1000 ms for the receive thread to end on its own; a null thread,
-                // never started, skips the wait, and an unfinished thread after that second is
-                // interrupted and aborted.
-                if (m_ReceiveThread != null && !m_ReceiveThread.Join(1000)) // need abort
-                {
-                    m_ReceiveThread.Interrupt(); // Temporary for this.Join() wont return if the thread was blocked.
-                    m_ReceiveThread.Abort();
+                // Release thread and destroy service client
+                if (m_ReceiveThread != null) {
+                    // Gives the receive thread one second to leave its wait loop after the kill
+                    // event is set; only if it has not returned by then is it interrupted and
+                    // aborted, and est_destroy runs in either case.
+                    if (!m_ReceiveThread.Join(1000)) {
+                        // The thread is blocked.
+                        m_ReceiveThread.Interrupt();
+                        m_ReceiveThread.Abort();
+                    }
                 }
-
-                //Shut down service client
                 CommFun.DebugTrace("est_destroy");
-                // est_destroy runs only after the receive thread has ended or been aborted.
-                ServiceClientAPI.est_destroy();
-
-                //Kill polling thread
-                DeletePollingStationIDThread();
+                ServiceClientAPI.est_destroy();                
             }
-            catch (Exception ee)
-            {
-                MessageBoxEx.Show(String.Format("Exception = {0}", ee), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            catch (Exception e) {
+                MessageBoxEx.Show(string.Format("Exception = {0}", e), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion //Client_Service_Init
@@ -763,74 +763,85 @@ namespace VelraNia
         }
 
         /// <summary>
-        /// Receive event thread to handle RD notify message.
+        /// Runs on the dedicated receive thread. It first waits under m_ThreadLock for up to five
+        /// seconds, or until DeleteReceiveEventThread pulses the lock, then reads the local
+        /// hostname and hotkey settings. After that it loops on the four service events until the
+        /// kill event is signalled.
         /// </summary>
         private void ReceiveEventThread()
         {
-            // Local loop state; the m_ prefixes do not make these fields, and nothing outside this
-            // method can see or change them.
-            bool m_bIsExit = false;
-            uint m_nRetStatus = 99;
-            int m_nEventCount = 4;
-            // The array order fixes the wait index handled by the switch below: 0 kill, 1
-            // announcement, 2 success, 3 failure.
-            IntPtr[] m_arrEvents = new IntPtr[]{
-                m_hKillReceiveEvent,/// to kill receive event
-                m_hAnnouncementEvent,/// Annoncement receive event handle to update system status.
-                m_hSuccessedEvent,/// //PSM Operation successed event.
-                m_hFailedEvent,/// PSM Operation Failled event.
-            };
+            
+            bool bIsStop = false;
+            uint dRet = 99;
+            
+            int HandleCount = 4;
+            // The order here sets the return index of WaitForMultipleObjects: 0 = kill, 1 =
+            // announcement, 2 = config succeeded, 3 = config failed. Reordering the array means
+            // the switch below must change with it.
+            IntPtr[] deviceEventsArray = new IntPtr[HandleCount];
+            // Handles are copied when the thread starts, so CreateServiceClient must have filled
+            // all four fields before CreateReceiveEventThread is called.
+            deviceEventsArray[0] = m_hKillReceiveEvent;
+            deviceEventsArray[1] = m_hAnnouncementEvent;
+            deviceEventsArray[2] = m_hSuccessedEvent;
+            deviceEventsArray[3] = m_hFailedEvent;
+
+
             CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, ">>>>");
 
-           
-            // Setup runs while holding m_ThreadLock. Monitor.Wait gives the lock up until another
-            // thread pulses it or five seconds pass, whichever comes first, so the setup steps
-            // below still run if no pulse ever arrives.
-            lock (m_ThreadLock)
-            {
-                Monitor.Wait(m_ThreadLock, TimeSpan.FromSeconds(5));
+
+            bool bIsLockTaken = false;
+            
+            try {
+                Monitor.Enter(m_ThreadLock, ref bIsLockTaken);
+
+                // Waiting for rebuild UI...
+                Monitor.Wait(m_ThreadLock, TimeSpan.FromSeconds(5d));
+
                 IsUnderlineInLocalHostname();
-                ///..Start background task to Search stations
-                StartBackgroundTask_SearchStations();
-                CreateUpdateStationIDThread();
+
+                // Get Local Hotkey from Registry
                 GetLocalHotkeyFromReg();
             }
-
-
-            // Only the kill signal ends the loop; after every other wake-up the thread goes
-            // straight back to waiting.
-            while (!m_bIsExit)
-            {
-                // With waitAll false and an infinite timeout, the call returns the index of a
-                // signalled handle. When several are signalled together, the lowest index is
-                // reported, so a pending kill takes precedence over the others.
-                m_nRetStatus = Win32API.WaitForMultipleObjects(m_nEventCount, m_arrEvents, false, -1);
-                // Return values outside 0 to 3 are not handled, and the loop simply waits again.
-                if (m_nRetStatus >= 0 && m_nRetStatus <= (m_nEventCount - 1))
-                {
-                    switch (m_nRetStatus)
+            finally {
+                if (bIsLockTaken) {
+                    Monitor.Exit(m_ThreadLock);
+                }
+            }
+            
+            
+            while(!bIsStop) {
+                // Waits for any one of the handles (waitAll false) with an infinite timeout. A
+                // return outside 0..3, such as a failed wait, is skipped by the range check and
+                // the loop waits again.
+                dRet = Win32API.WaitForMultipleObjects(HandleCount, deviceEventsArray, false, -1);
+                
+                // dRet is unsigned, so dRet >= 0 always holds and only the upper bound filters
+                // anything.
+                if (dRet >= 0 && dRet <= HandleCount -1) {
+                    switch (dRet)
                     {
-                        case 0:/// Kill me signal
-                            m_bIsExit = true;
+                        case 0:
+                            bIsStop = true;
                             CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Stop");
                             break;
 
-                        case 1:///Announcement signal
+                        case 1:
                             CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got Announcement");
-                            ////Update NxG status(IP,MAC,Status)
+                            // Work is handed to a background task so this thread can go straight
+                            // back to waiting.
                             StartBackgroundTask_UpdateStations();
                             break;
 
-                        case 2: /// m_hSuccessedEvent
+                        case 2:
                             CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got SuccessedEvent");
-                            // The flag passes the outcome of the operation: true here for success,
-                            // false in the failure case below.
+                            // true reports a successful set-config result and false a failed one.
+                            // Both outcomes remove the progress bar.
                             StartBackgroundTask_DeleteProgressBar(true);
                             break;
 
-                        case 3: /// m_hFailedEvent
+                        case 3:
                             CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "Got FailedEvent");
-                         
                             StartBackgroundTask_DeleteProgressBar(false);
                             break;
 
@@ -839,9 +850,10 @@ namespace VelraNia
                             break;
                     }
                 }
-               
             }
+
             CommFun.DebugTrace(DEBUG_TAG.RECEIVEEVENT, "<<<<");
+            
         }
 
         /// <summary>

@@ -951,7 +951,7 @@ namespace VelraNia
                         }
 
                         CommFun.DebugTrace(String.Format("> show message {0} {1}", m_queueShowMsgForDeviceFailedItem.Count, sMessage));
-                        MessageBox.Show(new WindowWrapper(Process.GetCurrentProcess().MainWindowHandle), sMessage, PreDefine.STR_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBoxEx.Show(new WindowWrapper(Process.GetCurrentProcess().MainWindowHandle), sMessage, PreDefine.STR_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                         m_queueShowMsgForDeviceFailedItem.Dequeue();
                     }
