@@ -661,6 +661,8 @@ namespace VelraNia.Tests
             Press(check, "_fBtn_Submit");
             Reply(PreDefine.STR_PASSWORD_ILLEGAL_ERROR, DialogResult.OK);
             Assert.True(Closed(check));
+            // Let go with the boxes it owned, so no finalizer lays it out after its fonts are gone.
+            Assert.True(m_AddIn.WaitFor(() => check.IsDisposed && check.OwnedForms.Length == 0));
             Assert.False(m_AddIn.Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == PreDefine.DLG_CHANGEPASSWORD_TXT)));
             Assert.Equal("secret", Text(Info("S-PwdCheck").password));
         }

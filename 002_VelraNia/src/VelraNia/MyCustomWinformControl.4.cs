@@ -364,6 +364,7 @@ namespace VelraNia
                 obj.Scan_OnShowDialog(list);
                 _IsOnshow = false;
             }
+            obj.Dispose();
         }     
         #endregion
 
@@ -540,6 +541,7 @@ namespace VelraNia
             // password and location.
             Dlg_Rename objDlgRename = new Dlg_Rename();
             objDlgRename.OnShowDialog(list[0]);
+            objDlgRename.Dispose();
         }
 
         void _fBTN_Network_Click(object sender, EventArgs e)
@@ -569,6 +571,7 @@ namespace VelraNia
             // This command is not limited by IsDifferentSegment.
             Dlg_Network objDlg = new Dlg_Network();
             objDlg.OnShowDialog(list[0]);            
+            objDlg.Dispose();
         }
 
         void _fBTN_Restart_Click(object sender, EventArgs e)
@@ -644,6 +647,7 @@ namespace VelraNia
 
             Dlg_UpdateFW obj = new Dlg_UpdateFW();
             obj.OnShowDialog(list[0]);
+            obj.Dispose();
         }
 
         void _fBTN_PWD_Click(object sender, EventArgs e)
@@ -684,12 +688,15 @@ namespace VelraNia
                 {
                     Dlg_ChangePassword objPwd = new Dlg_ChangePassword();
                     objPwd.OnShowDialog(list[0]);
+                    objPwd.Dispose();
                 }
+                obj.Dispose();
             }
             else
             {
                 Dlg_ChangePassword objPwd = new Dlg_ChangePassword();
                 objPwd.OnShowDialog(list[0]);
+                objPwd.Dispose();
             }
         }
 
@@ -723,6 +730,7 @@ namespace VelraNia
 
             Dlg_SetLocation obj = new Dlg_SetLocation();
             obj.OnShowDialog(list[0]);
+            obj.Dispose();
         }
 
         void _fBTN_SearchClient_Click(object sender, EventArgs e)
@@ -776,6 +784,7 @@ namespace VelraNia
             	CommFun.DebugTrace(">>>>>>>>>>>> Stop identify client1");
                 CreateProgressBar(string.Format("{0} {1}", PreDefine.TASKITEM_IDENTIFY_CLIENT, false), list[0]);
             }
+            dlg_Message.Dispose();
         }
         #endregion
 
