@@ -453,9 +453,6 @@ namespace VelraNia
             m_ReceiveThread.Start();
         }
         
-
-        
-        
         /// <summary>
         /// Starts a station search on the service. A negative return is reported in a message box,
         /// and when the return is -3 the error code is also looked up in EST_ERROR_CODE_LIST_STR.
