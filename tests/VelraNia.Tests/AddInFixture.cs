@@ -64,10 +64,13 @@ namespace VelraNia.Tests
             Ui(delegate { Window.Show(); });
 
             // The page searches the network by itself after start; the tests begin once its
-            // tables show that search (StationTablesTests reads what they showed).
+            // tables show that search (StationTablesTests reads what they showed). The tables are
+            // read inside lambdas: a static field read in this constructor makes Mono create the
+            // page's static tables, the first controls of the process, on this thread, and
+            // WindowsFormsSynchronizationContext then posts every completion to it (UiThread).
             WaitFor(() => Column(MyCustomWinformControl.m_obtHostPClvi, 0).Contains("WMS-HOST-02"));
-            ClientsAtStart = Column(MyCustomWinformControl.m_obtDeviceScanlvi, 1);
-            AssignedAtStart = Column(MyCustomWinformControl.m_obtDeviceAssignlvi, 1);
+            ClientsAtStart = Ui(() => Column(MyCustomWinformControl.m_obtDeviceScanlvi, 1));
+            AssignedAtStart = Ui(() => Column(MyCustomWinformControl.m_obtDeviceAssignlvi, 1));
         }
 
         /// <summary>The names in the clients and assigned tables after start, before any test clicked.</summary>
