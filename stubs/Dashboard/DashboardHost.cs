@@ -18,6 +18,9 @@ namespace Dashboard
         [STAThread]
         public static void Main(string[] args)
         {
+            // Mono's X11 input-method code is not safe when windows open on several threads, as
+            // the add-in's message boxes do from its workers: the host runs Mono without it.
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
             string path = args.Length > 0 ? args[0]
                 : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelraNia.dll");
             Application.EnableVisualStyles();
