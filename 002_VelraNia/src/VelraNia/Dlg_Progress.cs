@@ -1,6 +1,6 @@
 /*
  * Drives one shared progress-bar dialog through static methods, so only one can exist at a time.
- * StartProgress builds the form on the caller's thread and sets its title and maximum. It then
+ * StartProgress builds the form on the page's thread and sets its title and maximum. It then
  * starts a background thread whose LoadForm creates the window handle, which makes that thread the
  * form's owner. SetValue and SetProgressStop use Invoke to run on the owner thread when needed.
  * Call them in the order StartProgress, SetValue any number of times, then SetProgressStop.
@@ -169,7 +169,12 @@ namespace VelraNia
         /// </summary>
         public static void StartProgress(String sTittle,int nMax)
         {
-            m_ProgressBarDlg = new Dlg_Progress();
+            // A new form measures its font, which Mono must not do while another thread draws text,
+            // so the page's thread, which redraws the tables meanwhile, makes it.
+            Control page = TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl;
+            m_ProgressBarDlg = page.InvokeRequired
+                ? (Dlg_Progress)page.Invoke(new Func<Dlg_Progress>(() => new Dlg_Progress()))
+                : new Dlg_Progress();
             m_ProgressBarDlg.Text = sTittle;
             m_ProgressBarDlg._xfProgressBar.Maximum = nMax;
 
