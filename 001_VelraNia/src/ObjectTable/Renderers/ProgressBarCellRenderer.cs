@@ -181,7 +181,7 @@ namespace ObjectTable.Renderers
                 Alignment = ColumnAlignment.Center;
                 LineAlignment = RowAlignment.Center;
 
-                new Font(Font.FontFamily, Font.SizeInPoints, FontStyle.Bold);
+                new Font(Font.FontFamily, Font.SizeInPoints, FontStyle.Bold).Dispose();
 
                 if (ThemeManager.VisualStylesEnabled == false)
                 {
