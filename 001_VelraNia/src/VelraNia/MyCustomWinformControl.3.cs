@@ -42,7 +42,7 @@ namespace VelraNia
             // sRename.Bytes
             byte[] _NameText = new byte[64];
             byte[] _ByteTmp = System.Text.Encoding.Unicode.GetBytes(sRename);
-            Buffer.BlockCopy(_ByteTmp, 0, _NameText, 0, _ByteTmp.Length);
+            Buffer.BlockCopy(_ByteTmp, 0, _NameText, 0, Math.Min(_ByteTmp.Length, _NameText.Length));
             stSvrConfig.name = _NameText;
 
             byte[] _Location = new byte[40]; //Ignore this command
@@ -70,6 +70,8 @@ namespace VelraNia
             catch (Exception exp)
             {
                 MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                bRet = false;
             }
             return bRet;
         }
@@ -115,6 +117,8 @@ namespace VelraNia
             catch (Exception exp)
             {
                 MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                bRet = false;
             }
             return bRet;
         }
@@ -166,6 +170,8 @@ namespace VelraNia
             catch (Exception exp)
             {
                 MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                bRet = false;
             }
             Marshal.FreeHGlobal(fw_ptr);
             return bRet;
@@ -214,6 +220,8 @@ namespace VelraNia
             catch (Exception exp)
             {
                 MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                bRet = false;
             }
             return bRet;
         }
@@ -264,6 +272,8 @@ namespace VelraNia
             catch (Exception exp)
             {
                 MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                bRet = false;
             }
             Marshal.FreeHGlobal(_Password);
             return bRet;
@@ -286,7 +296,7 @@ namespace VelraNia
             stSvrConfig.name = _NameText;
             byte[] _Location = new byte[40];
             byte[] _ByteTmp = System.Text.Encoding.Unicode.GetBytes(sLocationName);
-            Buffer.BlockCopy(_ByteTmp, 0, _Location, 0, _ByteTmp.Length);
+            Buffer.BlockCopy(_ByteTmp, 0, _Location, 0, Math.Min(_ByteTmp.Length, _Location.Length));
             stSvrConfig.location_ptr = _Location;
 
             CommFun.DebugTrace(String.Format("_stSvrConfig.name = {0} | {1}", businessObj.Name, CommFun.Uint2MacAddress(businessObj.MAC)));
@@ -311,6 +321,8 @@ namespace VelraNia
             catch (Exception exp)
             {
                 MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                bRet = false;
             }
             return bRet;
         }
@@ -366,6 +378,8 @@ namespace VelraNia
             catch (Exception exp)
             {
                 MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                bRet = false;
             }
             return bRet;
         }
@@ -399,6 +413,8 @@ namespace VelraNia
             catch (Exception exp)
             {
                 MessageBoxEx.Show(String.Format("Exception = {0}", exp), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                bSuccess = false;
             }
             return bSuccess;
         }
