@@ -555,6 +555,7 @@ namespace VelraNia
                             case FW_VERIFY_CONDITION_ENUM.HOST_BOARDTYPE_NO_MATCH:
                                 CommFun.DebugTrace(DEBUG_TAG.MULITTASK, m_RunTask.Operation, szMAC,
                                     "FW_VERIFY_CONDITION_ENUM.HOST_BOARDTYPE_NO_MATCH");
+                                taskCategory = TaskType.None;
                                 break;
                             case FW_VERIFY_CONDITION_ENUM.HOST_FILE_NOT_EXIST:
                                 CommFun.DebugTrace(DEBUG_TAG.MULITTASK, m_RunTask.Operation, szMAC,
