@@ -558,7 +558,7 @@ namespace VelraNia.Tests
             try
             {
                 Run(Scan, "_fBTN_Assign", "S-Under");
-                Reply(string.Format(PreDefine.STR_PC_HOSTNAME_IN_UNDERLINE_WARNING, CommFun.GetLocalHostName()), DialogResult.OK);
+                Reply(string.Format(PreDefine.STR_PC_HOSTNAME_IN_UNDERLINE_WARNING, "S_HOST"), DialogResult.OK);
             }
             finally
             {

@@ -689,7 +689,7 @@ namespace VelraNia
             if ((CommFun.IsExistUnderlineInHostName(m_ActiveHostName) == true) || (CommFun.IsExistIllegalCharactersInHostName(m_ActiveHostName) == true))
             {
                 bUnderlineInHostname = true;
-                MessageBoxEx.Show(string.Format(PreDefine.STR_PC_HOSTNAME_IN_UNDERLINE_WARNING, CommFun.GetLocalHostName()), VelraNia.PreDefine.STR_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBoxEx.Show(string.Format(PreDefine.STR_PC_HOSTNAME_IN_UNDERLINE_WARNING, m_ActiveHostName), VelraNia.PreDefine.STR_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             return bUnderlineInHostname;

@@ -889,7 +889,7 @@ namespace VelraNia
                 boolRet = true;
 
                 MessageBoxEx.Show(String.Format(PreDefine.STR_PC_HOSTNAME_IN_UNDERLINE_WARNING, 
-                    CommFun.GetLocalHostName()), PreDefine.STR_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    m_ActiveHostName), PreDefine.STR_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             return boolRet;
         }
