@@ -177,7 +177,7 @@ namespace VelraNia
                         this.Invoke(new InvokeMethodSetEnableAllCheckBoxDelegate(SetCheckBox_ToEnabledAll), new object[] { TABLE_ID.ALL, false });
                         this.Invoke(new InvokeMethodDelegate(SetCheckBox_ToFWAutoUpdating));
                     }
-                    else if (m_ProgressBarWorker != null)
+                    else if (m_ProgressBarWorker != null && m_ProgressBarWorker.IsBusy)
                     {
                         if (m_ProgressBarWorker.IsBusy)
                         {
@@ -191,7 +191,7 @@ namespace VelraNia
                     }
                     else
                     {
-                        // With no worker, the active table's check boxes are reset through
+                        // With no busy worker, the active table's check boxes are reset through
                         // SetCheckBox_ToCheckedAll_ByActiveTable with false.
                         this.Invoke(new InvokeMethodSetSelecteAllItemDelegate(SetCheckBox_ToCheckedAll_ByActiveTable), new object[] { false });
                     }

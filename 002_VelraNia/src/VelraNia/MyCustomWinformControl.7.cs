@@ -265,7 +265,7 @@ namespace VelraNia
                         this.Invoke(new InvokeMethodSetEnableAllCheckBoxDelegate(SetCheckBox_ToEnabledAll), new Object[] { TABLE_ID.ALL, false });
                         this.Invoke(new InvokeMethodDelegate(SetCheckBox_ToFWAutoUpdating));
                     }
-                    else if (m_ProgressBarWorker != null)
+                    else if (m_ProgressBarWorker != null && m_ProgressBarWorker.IsBusy)
                     {
                         if (m_ProgressBarWorker.IsBusy)
                         {
@@ -279,8 +279,8 @@ namespace VelraNia
                     }
                     else
                     {
-                        // With no worker, all check boxes in the active table start unchecked for
-                        // the new host.
+                        // With no busy worker, all check boxes in the active table start unchecked
+                        // for the new host.
                         this.Invoke(new InvokeMethodSetSelecteAllItemDelegate(SetCheckBox_ToCheckedAll_ByActiveTable), new Object[] { false });
                     }                 
                 }
