@@ -538,13 +538,26 @@ namespace VelraNia
             // opens it with FileMode.Open rather than creating it.
             tmpFile = (Path.GetTempFileName());
 
-            DFS = new FileStream(tmpFile, FileMode.Open, FileAccess.Write, FileShare.None);
-            StreamTransfer(SM, DFS);
-            // The stream is disposed before LoadImage so the bytes are flushed and the
-            // FileShare.None hold is dropped, letting LoadImage open the file.
-            DFS.Dispose();
+            try
+            {
+                DFS = new FileStream(tmpFile, FileMode.Open, FileAccess.Write, FileShare.None);
+                try
+                {
+                    StreamTransfer(SM, DFS);
+                }
+                finally
+                {
+                    // The stream is disposed before LoadImage so the bytes are flushed and the
+                    // FileShare.None hold is dropped, letting LoadImage open the file.
+                    DFS.Dispose();
+                }
 
-            CURSOR_ANI = Win32API.LoadImage(IntPtr.Zero, tmpFile, Win32API.IMAGE_CURSOR, 24, 24, LR_LOADFROMFILE_DEFAULTSIZE);
+                CURSOR_ANI = Win32API.LoadImage(IntPtr.Zero, tmpFile, Win32API.IMAGE_CURSOR, 24, 24, LR_LOADFROMFILE_DEFAULTSIZE);
+            }
+            finally
+            {
+                File.Delete(tmpFile);
+            }
 
         }
 
@@ -702,6 +715,10 @@ namespace VelraNia
                 }
             }
 
+            if (m_TaskContextMenu != null)
+            {
+                m_TaskContextMenu.Dispose();
+            }
             m_TaskContextMenu = new ContextMenuStrip();
             m_TaskContextMenu.RenderMode = ToolStripRenderMode.System;//Add os image support for dynamic..
             m_TaskContextMenu.Items.AddRange(m_DeviceMenuItems);
@@ -735,7 +752,7 @@ namespace VelraNia
         /// </summary>
         private void SetReg_WMSHotkey(HostHotKey Host_hotkey, bool bFlag)
         {
-            RegistryKey parent;
+            RegistryKey parent = null;
 
             string keyname = string.Format("WMSHOTKEY_{0}", Host_hotkey.HostName);
             try
@@ -765,6 +782,13 @@ namespace VelraNia
                 CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
                 CommFun.DebugTrace(string.Format("Exception= {0}", ex));
             }
+            finally
+            {
+                if (parent != null)
+                {
+                    parent.Close();
+                }
+            }
 
             return;
         }
@@ -776,7 +800,7 @@ namespace VelraNia
         /// </summary>
         private string GetReg_WMSHotkey(string sHostname)
         {
-            RegistryKey parent;
+            RegistryKey parent = null;
             string keyname = string.Format("WMSHOTKEY_{0}", sHostname);
             string sHotKey = string.Empty;
             
@@ -799,6 +823,13 @@ namespace VelraNia
             {
                 CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
                 CommFun.DebugTrace(string.Format("Exception= {0}", ex));
+            }
+            finally
+            {
+                if (parent != null)
+                {
+                    parent.Close();
+                }
             }
 
             return sHotKey;
@@ -865,7 +896,7 @@ namespace VelraNia
             var blend = new System.Drawing.Drawing2D.LinearGradientBrush(r, Color.White, m_colBackgroundColor, 90);
             g.FillRectangle(blend, r);
             ControlPaint.DrawBorder(g, e.ClipRectangle, Color.LightSteelBlue, ButtonBorderStyle.Solid);
-            e.Dispose();
+            blend.Dispose();
         }
 
         /// <summary>
@@ -878,7 +909,7 @@ namespace VelraNia
             Rectangle r = new Rectangle(0, 0, Width, 25);
             var blend = new System.Drawing.Drawing2D.LinearGradientBrush(r, Color.LightBlue, Color.White, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
             g.FillRectangle(blend, r);
-            e.Dispose();
+            blend.Dispose();
         }
     
        
