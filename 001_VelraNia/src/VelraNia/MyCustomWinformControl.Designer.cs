@@ -37,7 +37,7 @@ namespace VelraNia
                         string MacAddress = m_obtDeviceAssignlvi.TableModel.Rows[j].Cells[5].Text;
                         string ConvertMac = MacAddress.Replace(":", string.Empty);
 
-                        if (ConvertMac.IndexOf(item.MAC) > 0)
+                        if (ConvertMac.IndexOf(item.MAC) >= 0)
                         {
                             string strMac = m_obtDeviceAssignlvi.TableModel.Rows[j].Cells[9].Data.ToString();
                             ulong nMac = Convert.ToUInt64(strMac);
