@@ -1,6 +1,25 @@
 /*
- * STAND-IN of PowerShell (System.Management.Automation.Runspaces): one command of a pipeline.
+ * STAND-IN of PowerShell (System.Management.Automation.Runspaces): one command of a pipeline,
+ * and the pipeline's command list (System.Management.Automation.PSCommand).
  */
+using System.Collections.Generic;
+
+namespace System.Management.Automation
+{
+    /// <summary>
+    /// The commands of a pipeline, in the order added.
+    /// </summary>
+    public sealed class PSCommand
+    {
+        internal readonly List<Runspaces.Command> List = new List<Runspaces.Command>();
+
+        public void Clear()
+        {
+            List.Clear();
+        }
+    }
+}
+
 namespace System.Management.Automation.Runspaces
 {
     /// <summary>

@@ -18,13 +18,13 @@ namespace System.Management.Automation
     /// One pipeline of commands with the state of its own runspace: the current folder and
     /// whether the station module has been imported.
     /// </summary>
-    public sealed class PowerShell
+    public sealed class PowerShell : IDisposable
     {
         /// <summary>
         /// The cmdlets of the station module; they exist only once it is imported.
         /// </summary>
         private static readonly string[] MODULE_CMDLETS = { "get-wmsstation", "get-wmssession", "close-wmssession" };
-        private readonly List<Command> m_Commands = new List<Command>();
+        private readonly PSCommand m_Commands = new PSCommand();
         private readonly PSDataStreams m_Streams = new PSDataStreams();
         private string m_sCurrentFolder = Environment.CurrentDirectory;
         private bool m_bModuleImported;
@@ -40,6 +40,14 @@ namespace System.Management.Automation
         }
 
         /// <summary>
+        /// The pipeline's commands; Clear empties it for the next Invoke.
+        /// </summary>
+        public PSCommand Commands
+        {
+            get { return m_Commands; }
+        }
+
+        /// <summary>
         /// Error and warning records the commands wrote; they stay until the caller clears them.
         /// </summary>
         public PSDataStreams Streams
@@ -49,13 +57,13 @@ namespace System.Management.Automation
 
         public PowerShell AddScript(string script)
         {
-            m_Commands.Add(new Command(script, true));
+            m_Commands.List.Add(new Command(script, true));
             return this;
         }
 
         public PowerShell AddCommand(string cmdlet)
         {
-            m_Commands.Add(new Command(cmdlet, false));
+            m_Commands.List.Add(new Command(cmdlet, false));
             return this;
         }
 
@@ -73,7 +81,7 @@ namespace System.Management.Automation
         {
             m_bStopping = false;
             List<PSObject> lObjects = new List<PSObject>();
-            foreach (Command cmd in m_Commands)
+            foreach (Command cmd in m_Commands.List)
             {
                 if (m_bStopping)
                 {
@@ -90,6 +98,15 @@ namespace System.Management.Automation
         public void Stop()
         {
             m_bStopping = true;
+        }
+
+        /// <summary>
+        /// Stops the pipeline and drops its commands; the runspace holds nothing else to release.
+        /// </summary>
+        public void Dispose()
+        {
+            Stop();
+            m_Commands.Clear();
         }
 
         private List<PSObject> Run(Command cmd, List<PSObject> lInput)

@@ -74,7 +74,7 @@ namespace VelraNia.Tests
             Assert.Equal(3, ps.GetWMSStationCount(out sText, out qNames));
             Assert.Equal(new object[] { "Desk-A", "Desk-C", "Desk-E" }, qNames.ToArray().Skip(1));
 
-            // The commands stay on the instance; a second query still counts each station once.
+            // A second query on the instance counts each station once.
             Assert.Equal(3, ps.GetWMSStationCount(out sText, out qNames));
         }
 
@@ -88,6 +88,11 @@ namespace VelraNia.Tests
 
             Assert.Contains("close-wmssession -sessionid 3", sbCmd.ToString());
             Assert.Contains("close-wmssession -sessionid 9", sbCmd.ToString());
+            // The next query on the instance sends no close again.
+            string sText;
+            Queue qNames;
+            Assert.Equal(3, ps.GetWMSStationCount(out sText, out qNames));
+            Assert.DoesNotContain("PowerShell Streams Error", sText);
             // Another instance asks the server again: its stations are listed, none has a session.
             Queue qSessions = Open(true).GetWMSSession_Name();
             Assert.Equal(4, qSessions.Count);

@@ -71,6 +71,8 @@ namespace VelraNia
             // Must run before any other method, since they all use m_ps without a null check.
             // Calling it again replaces the instance, so scripts already queued by ImportWMSModule
             // are no longer on m_ps.
+            if (m_ps != null)
+                m_ps.Dispose();
             m_ps = PowerShell.Create();
         }
 
@@ -244,12 +246,14 @@ namespace VelraNia
                         sbPowerShellCommandReturn.Append(ps.ToString());
                     }
                     m_ps.Stop();
+                    m_ps.Commands.Clear();
                 }
             }
             catch (Exception ex)
             {
                 CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
                 CommFun.DebugTrace(string.Format("SetPSCommand Exception = Error in wms Collection<PSObject> : {0}\r\n", ex.Message));
+                lock (m_Lock) m_ps.Commands.Clear();
                 bSendCommandSuccessful = false;
             }
             return sbPowerShellCommandReturn;
@@ -282,7 +286,7 @@ namespace VelraNia
                         CommFun.DebugTrace(string.Format("SetPSCommand: {0} <{1}>.", sCommand, iRetryCount));
                         sbPowerShellCommandReturn = SetPSCommand(sCommand, out bSendCommandSucessful);
                     }
-                } while (!bSendCommandSucessful);
+                } while (!bSendCommandSucessful && iRetryCount < iRetryLimit);
             }
             catch (Exception ex)
             {
@@ -296,16 +300,16 @@ namespace VelraNia
             foreach (ErrorRecord err in m_ps.Streams.Error)
             {
                 sbPowerShellCommandReturn.Append(string.Format("PowerShell Streams Error:  ( {0} )\n", err.ToString()));
-                m_ps.Streams.Error.Clear();
             }
+            m_ps.Streams.Error.Clear();
             #endregion
 
             #region Process Streams Warning
             foreach (WarningRecord wr in m_ps.Streams.Warning)
             {
                 sbPowerShellCommandReturn.Append(string.Format("PowerShell Streams Warning: ( {0} )\n", wr.ToString()));
-                m_ps.Streams.Warning.Clear();
             }
+            m_ps.Streams.Warning.Clear();
             #endregion
 
             return sbPowerShellCommandReturn.ToString();
