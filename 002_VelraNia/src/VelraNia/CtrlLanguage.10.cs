@@ -36,8 +36,8 @@ namespace VelraNia
             PreDefine.DeviceListColItem_Model = "Модель";
             PreDefine.DeviceListColItem_FWVersion = "Версия микропрограммы";
             PreDefine.DeviceListColItem_Location = "Размещение";
-            PreDefine.DeviceListColItem_Station = "станцыя";
-            PreDefine.DeviceListColItem_User = "Карыстальнік";
+            PreDefine.DeviceListColItem_Station = "Станция";
+            PreDefine.DeviceListColItem_User = "Пользователь";
 
             PreDefine.TASK_ITEM_SELECT = "Элемент задачи устройства";
             PreDefine.TASK_ITEM_GENERAL = "Элемент общей задачи";
@@ -56,8 +56,8 @@ namespace VelraNia
             PreDefine.TASKITEM_CHANGEPWD = "Change password";  
             PreDefine.TASKITEM_SETLOCATION = "Изменить имя местоположения";
             PreDefine.TASKITEM_IDENTIFY_CLIENT = "Идентификация клиента";
-            PreDefine.TASKITEM_BACKUP_HOST = "Адмоваўстойлівасць якія прымаюць";
-            PreDefine.TASKITEM_BACKUP_STATION = "Пераход на іншы рэсурс станцыі";
+            PreDefine.TASKITEM_BACKUP_HOST = "Отказоустойчивость узла";
+            PreDefine.TASKITEM_BACKUP_STATION = "Отказоустойчивость станции";
             PreDefine.TASKITEM_TURN_OFF_DISPLAY = "Turn off the display";
             
             PreDefine.DLG_RENAME_TXT = "Изменить имя клиента";
@@ -209,14 +209,14 @@ namespace VelraNia
             PreDefine.STR_SVR_ENABLE_IDENTIFY_ERROR = "Имя клиента: \t{0}\nIP-адрес: \t{1}\nMAC-адрес: \t{2}\n\nИдентификация клиента не выполнена.";  
             PreDefine.STR_SVR_DISABLE_IDENTIFY_ERROR = "Имя клиента: \t{0}\nIP-адрес: \t{1}\nMAC-адрес: \t{2}\n\nПриостановка функции идентификации клиента не выполнена.";
             PreDefine.STR_CANCEL_IDENTIFY_CLIENT = "Имя клиента: \t{0}\nIP-адрес: \t{1}\nMAC-адрес: \t{2}\n\nИдентификация клиента…";  
-            PreDefine.STR_PC_HOSTNAME_OVER_SIZE_WARNING = "PC імя лакальнага кампутара больш за 24 сімвалаў. Прызначэнне кліента з прымаючага імя ПК, даўжыня якога перавышае 24 charcaters не дапускаецца.";
+            PreDefine.STR_PC_HOSTNAME_OVER_SIZE_WARNING = "Имя локального компьютера длиннее 24 символов. Назначение клиента узлу с именем ПК длиннее 24 символов не допускается.";
             PreDefine.STR_FW_NEED_TO_BE_UPGRADE = "Для продолжения необходимо обновить микропрограмму на выбранных клиентах. Выполнить обновление сейчас?";        
-            PreDefine.STR_FW_NEED_TO_BE_DOWNGRADE = "Для стабільнасці працы, перад прызначэннем на станцыю на хост-серверы, калі ласка, панізіць прашыўку або абнавіць версію драйвера для зноў дададзеных станцыі. Націсніце \"Так\", каб панізіць прашыўку для станцыі ў адпаведнасці з існуючымі драйверамі. Або націсніце кнопку \"Не\", каб адмяніць і ўсталяваць новы драйвер першы (звернецеся да прадаўца, калі ён не даступны).";
+            PreDefine.STR_FW_NEED_TO_BE_DOWNGRADE = "Для стабильной работы перед назначением станций узлу понизьте версию микропрограммы или обновите версию драйвера для вновь добавленных станций. Нажмите \"Да\", чтобы понизить версию микропрограммы станций в соответствии с существующими драйверами. Или нажмите \"Нет\", чтобы отменить и сначала установить новый драйвер (обратитесь к поставщику, если он недоступен).";
             PreDefine.STR_CONTACT_VENDOR_GET_FW = "";
-            PreDefine.STR_CONTACT_VENDOR_GET_SW_PACKAGE = "Версію драйвера для станцый лакальнай сеткі, не адпавядае зноў дададзеных LAN станцыі мадэлі. Калі ласка, выдаліце \u200B\u200Bіснуючы драйвер, а затым ўсталяваць адпаведны драйвер для гэтай мадэлі. Звяжыцеся з Вашым дылерам, калі ў вас няма драйвераў.";
+            PreDefine.STR_CONTACT_VENDOR_GET_SW_PACKAGE = "Версия драйвера для станций локальной сети не соответствует модели вновь добавленной станции LAN. Удалите существующий драйвер, а затем установите соответствующий драйвер для этой модели. Если у вас нет драйверов, обратитесь к дилеру.";
             PreDefine.STR_FW_UPDATE_IN_PROGRESS = "Выполняется обновление микропрограммы.  Не прерывайте этот процесс.";
-            PreDefine.STR_BACKUP_HOST_DESC = "Выберыце мэтавай прымаючага быць падмацаваныя лакальны хост.";
-            PreDefine.STR_BACKUP_STATION_DESC = "Выбар станцый, да якога лакальны хост служыць у якасці рэзервовага хаста.";
+            PreDefine.STR_BACKUP_HOST_DESC = "Выберите целевой узел, резервным для которого будет служить локальный узел.";
+            PreDefine.STR_BACKUP_STATION_DESC = "Выберите станции, для которых локальный узел служит резервным узлом.";
 
             // The display-off values also come from a Russian constant in PreDefine, kept
             // alongside the hotkey strings rather than written inline.
