@@ -210,8 +210,8 @@ namespace VelraNia
             // gap between the two sentences.
             PreDefine.STR_FW_NEED_TO_BE_UPGRADE =   "A folytatáshoz a kiválasztott kliens(ek) firmware-jét frissíteni kell. " + 
                                                     "Akarja most frissíteni a firmware-t?";
-            PreDefine.STR_FW_NEED_TO_BE_DOWNGRADE =    "Operasyon istikrar için, sistem, ana sunucu istasyonu atamadan önce, daha yeni bir sürümü yeni eklenen istasyonu firmware güncelleme olacak. Tıklayın \"Evet\" onaylamak veya tıklayın \"Hayır\" iptal etmek." + 
-                                                       "Firmware güncellemesi değil seçerseniz sistem bu istasyon ana sunucuya atayamazsınız olacağını lütfen unutmayınız.";
+            PreDefine.STR_FW_NEED_TO_BE_DOWNGRADE =    "A működés stabilitása érdekében a rendszer az újonnan hozzáadott állomás firmware-jét újabb verzióra frissíti, mielőtt az állomást a gazdagéphez kiosztja. Kattintson az \"Igen\" gombra a megerősítéshez, vagy a \"Nem\" gombra a megszakításhoz. " + 
+                                                       "Kérjük, vegye figyelembe, hogy ha nem választja a firmware frissítését, a rendszer nem tudja ezt az állomást a gazdagéphez kiosztani.";
             PreDefine.STR_CONTACT_VENDOR_GET_FW = "";
             PreDefine.STR_CONTACT_VENDOR_GET_SW_PACKAGE =   "A jelenlegi vezető a LAN állomások nem egyezik az újonnan hozzáadott LAN állomás modell. Kérjük, távolítsa el a meglévő illesztőprogramot, és telepítse a megfelelő illesztőprogramot ezt a modellt. Lépjen kapcsolatba a kereskedővel, ha nincs meg a driver.";
 
