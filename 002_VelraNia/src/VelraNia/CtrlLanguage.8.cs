@@ -146,7 +146,7 @@ namespace VelraNia
             // TASKITEM_RENAME text. The literal quotes are escaped so the name appears in quotes.
             PreDefine.STR_SELECTION_NO_DO_MULTI_TASK_WARNING = "L'élément de tâche \"{0}\" ne peut être effectué sur plusieurs clients.";
             PreDefine.STR_SELECTION_NOT_ASSIGNED_WARNING = "Vous avez sélectionné un ou plusieurs clients non encore affectés.";
-            PreDefine.STR_SELECTION_ASSIGNED_OCCUPIED_WARNING = "Vous avez sélectionné un ou plusieurs clients qui ont été connectés par d'autres serveu";
+            PreDefine.STR_SELECTION_ASSIGNED_OCCUPIED_WARNING = "Vous avez sélectionné un ou plusieurs clients qui ont été connectés par d'autres serveurs.";
             // {0} is again a task name. The blank lines separate the situation from the required
             // action in the message box.
             PreDefine.STR_SELECTION_ASSIGNED_WARNING = "Vous avez sélectionné un ou plusieurs clients qui ont été affectés à d'autres serveurs.\n\nSi vous souhaitez effectuer la tâche \"{0}\", vous devez effacer leurs premières affectations.";
