@@ -79,7 +79,7 @@ namespace VelraNia
             PreDefine.STR_CLOSE = "Schließen";
             PreDefine.STR_NEW_PASSWORD = "New Password";
             PreDefine.STR_CONFIRM_PASSWORD = "Confirm New Password";
-            PreDefine.STR_PASSWORD = "IP-Adresse";
+            PreDefine.STR_PASSWORD = "Password";
             PreDefine.STR_USE_DHCP = "DHCP";
             PreDefine.STR_IP = "IP Address";
             PreDefine.STR_SUBNET = "Subnet";
