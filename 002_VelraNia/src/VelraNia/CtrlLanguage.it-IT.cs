@@ -176,13 +176,12 @@ namespace VelraNia
 			PreDefine.STR_OPERATION_TIMEOUT			= "Il programma è ancora in attesa che la stazione risponda.\nControllare se l'attività richiesta è stata effettuata successivamente.\nIn caso negativo, riprovare.";
 			PreDefine.STR_REMOTE_HOST_BUSY			= "Nome client: \t{0}\nIndirizzo IP: \t{1}\nMAC: \t\t{2}\n\nIl sistema remoto è occupato. Riprovare più tardi.";
 			PreDefine.STR_LOCAL_HOST_BUSY			= "Il programma sta effettuando un'operazione. Riprovare più tardi.";
-			// The trailing space is part of the text, so another string can follow it directly.
-			PreDefine.STR_TABLE_NO_ITEM				= "Non ci sono elementi in questa ";
-			PreDefine.STR_ENTER_INVALID_CHARACTERS_WARNING = "visualizzazione";
+			PreDefine.STR_TABLE_NO_ITEM				= "Non ci sono elementi in questa visualizzazione";
+			PreDefine.STR_ENTER_INVALID_CHARACTERS_WARNING = "Sono stati inseriti caratteri non validi.";
 			PreDefine.STR_CLIENT_NAME_IS_NOT_VALID_ERROR 		= "Il nome client non è valido";
 			PreDefine.STR_CLIENT_LOCATION_NAME_IS_NOT_VALID_ERROR 	= "Il nome località client non è valido";
-			PreDefine.STR_LOCAL_HOTKEY_OCCUPIED 				= "The local machine's HotKey has been occupied.";
-			PreDefine.STR_NAME_IS_INVALID_WARNING				= "Il tasto di scelta rapida della macchina locale è stato occupato.";
+			PreDefine.STR_LOCAL_HOTKEY_OCCUPIED 				= "Il tasto di scelta rapida della macchina locale è stato occupato.";
+			PreDefine.STR_NAME_IS_INVALID_WARNING				= "Il {0} \"{1}\" immesso contiene questi caratteri non validi: {2}";
 			PreDefine.STR_PORT						= "porta";
 			
 			// Placeholder 0 receives the station's MAC address. The three USB messages differ only
