@@ -86,6 +86,8 @@ namespace VelraNia
             UpdateHostPCList();
             
             DialogResult rtn = ShowDialog();
+            m_obtHostPCEditlvi.BeginEditing -= new CellEditEventHandler(m_obtHostPCEditlvi_BeginEditing);
+            m_obtHostPCEditlvi.CellClick -= new CellMouseEventHandler(m_obtHostPCEditlvi_CellClick);
             return rtn;
         }
         #endregion
