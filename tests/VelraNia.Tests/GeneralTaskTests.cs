@@ -26,9 +26,11 @@ namespace VelraNia.Tests
             "station|001FD8C77001|192.168.77.11|255.255.255.0|0|G-Find-01|G-Hall||ZC-3869|6|22.5|4|0|0|1||0|10|0|0",
             "station|001FD8C77002|192.168.77.12|255.255.255.0|0|G-FIND-02|G-Hall||ZC-3869|6|22.5|8|1|1|1|WMS-HOST-03|0|10|0|0",
             "station|001FD8C77003|192.168.77.13|255.255.255.0|0|g-find-03|G-Hall||ZC-3869|6|22.5|4|0|0|1||0|10|0|0",
-            // Backup stations: the first is in the service's list
+            // Backup stations: the first is in the service's list, and so is the last, which is
+            // not connected
             "station|001FD8C77004|192.168.77.14|255.255.255.0|0|G-Backup-04|G-Lab||ZC-3869|6|22.5|8|0|0|1|WMS-HOST-02|0|10|1|0",
             "station|001FD8C77005|192.168.77.15|255.255.255.0|0|G-Backup-05|G-Lab||ZC-3869|6|22.5|8|0|0|1|WMS-HOST-03|0|10|0|0",
+            "station|001FD8C77008|192.168.77.18|255.255.255.0|0|G-Backup-08|G-Lab||ZC-3869|6|22.5|4|0|0|1||0|10|1|0",
             // Display power saving: the only stations of G-HOST-04 (10 = 5 minutes, 240 = 2 hours)
             "station|001FD8C77006|192.168.77.16|255.255.255.0|0|G-Dark-06|G-Lab||ZC-3869|6|22.5|8|0|0|1|G-HOST-04|0|10|0|0",
             "station|001FD8C77007|192.168.77.17|255.255.255.0|0|G-Dark-07|G-Lab||ZC-3869|6|22.5|8|0|0|1|G-HOST-04|0|240|0|0",
@@ -344,6 +346,7 @@ namespace VelraNia.Tests
             }
             Assert.True(m_AddIn.WaitFor(() => BackupStationsOfTheService().Contains("00:1F:D8:C7:70:05")));
             Assert.DoesNotContain("00:1F:D8:C7:70:04", BackupStationsOfTheService());
+            Assert.Contains("00:1F:D8:C7:70:08", BackupStationsOfTheService());
         }
 
         [Fact]

@@ -69,6 +69,8 @@ namespace VelraNia
             //get backup station mac list
             GetBackupStationMacList();
             DialogResult result = this.ShowDialog();
+            m_obtStationEditlvi.BeginEditing -= m_obtStationEditlvi_BeginEditing;
+            m_obtStationEditlvi.CellClick -= m_obtStationEditlvi_CellClick;
 
             return result;
         }
@@ -510,11 +512,22 @@ namespace VelraNia
                     row.Cells.AddRange(arrayCell);
 
 
-                    // Every station gets a row built, but only those whose Server_status equals 8
-                    // are added to the table. The others are dropped.
-                    if (TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_NetUSBServers[i].Server_status == 8u)
+                    // Every station gets a row built, but only those whose Server_status equals 8,
+                    // or that are already backup stations, are added to the table. The others are dropped.
+                    if (TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.m_NetUSBServers[i].Server_status == 8u || bChecked)
                     {
                         m_obtStationEditlvi.TableModel.Rows.Add(row);
+                    }
+                }
+                foreach (string sGotMAC in m_listGotBackupStationMAC)
+                {
+                    if (!m_obtStationEditlvi.TableModel.Rows.Cast<ObjectTable.Models.Row>().Any(r => r.Cells[5].Text == sGotMAC))
+                    {
+                        ObjectTable.Models.Cell[] arrayEmptyCell = GetEmptyBackupStationCellArray(sGotMAC);
+                        arrayEmptyCell[0].Checked = true;
+                        ObjectTable.Models.Row emptyRow = new ObjectTable.Models.Row();
+                        emptyRow.Cells.AddRange(arrayEmptyCell);
+                        m_obtStationEditlvi.TableModel.Rows.Add(emptyRow);
                     }
                 }
             }
