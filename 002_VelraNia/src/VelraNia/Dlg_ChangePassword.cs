@@ -113,7 +113,7 @@ namespace VelraNia
             {
                 this._fBtn_Cancel.PerformClick();
             }
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && !this._ftxtPassword.Focused)
             {
                 this._fBtn_Submit.PerformClick();
             }
