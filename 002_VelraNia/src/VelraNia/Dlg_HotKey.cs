@@ -38,6 +38,7 @@ namespace VelraNia
         public Dlg_HotKey()
         {
             InitializeComponent();
+            FormClosed += delegate { m_obtHostPCEditlvi.BeginEditing -= new ObjectTable.Events.CellEditEventHandler(m_obtHostPCEditlvi_BeginEditing); };
         }
         public DialogResult OnShowDialog()
         {
@@ -90,7 +91,7 @@ namespace VelraNia
                 SetCurrentHotkey_KB_ID_IndexToUI(true);
 
                 // The dialog does not close here. The wait thread closes it once the reply flag is
-                // set, and DialogResult is left unset on this path.
+                // set, and sets DialogResult to OK on this path.
                 CreateWaitReplyThread();
             }
             else
@@ -531,6 +532,7 @@ namespace VelraNia
             SetUIEnable(false);
 
             m_WaitReplyThread = new Thread(WaitReplyThread);
+            m_WaitReplyThread.IsBackground = true;
             m_WaitReplyThread.Start();
         }
         private void DeleteWaitReplyThread()
@@ -558,7 +560,7 @@ namespace VelraNia
             }
             // Close must be marshalled to the UI thread that owns the form. If the form has
             // already been disposed, Invoke throws on this worker thread.
-            this.Invoke(new Action(Close));
+            this.Invoke(new Action(() => { DialogResult = DialogResult.OK; Close(); }));
         }
 
         private void LoadComboBoxKBList()
