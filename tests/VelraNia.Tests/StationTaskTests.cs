@@ -631,6 +631,10 @@ namespace VelraNia.Tests
             Type(dialog, "_ftxtIPBox1", "300");
             Reply("300" + PreDefine.STR_IP_OUT_RANGE_BOX1, DialogResult.OK);
             Assert.True(m_AddIn.WaitFor(() => Find<TextBox>(dialog, "_ftxtIPBox1").Text == "223"));
+            // Pasted text that is no number gets the same answer.
+            Type(dialog, "_ftxtIPBox1", "1a");
+            Reply("1a" + PreDefine.STR_IP_OUT_RANGE_BOX1, DialogResult.OK);
+            Assert.True(m_AddIn.WaitFor(() => Find<TextBox>(dialog, "_ftxtIPBox1").Text == "223"));
 
             // Another station's address.
             Type(dialog, "_ftxtIPBox1", "192");

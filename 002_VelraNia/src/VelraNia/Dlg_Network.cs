@@ -488,11 +488,12 @@ namespace VelraNia
       }
       else
       {
+        int nValue;
         if( textBox.Name == "_ftxtIPBox1" )
         {
           // The first octet must be 1 to 223. Out-of-range text is replaced by 223, which passes
           // the check, so the nested TextChanged does not loop.
-          if( int.Parse( textBox.Text ) > 223 || int.Parse( textBox.Text ) == 0 )
+          if( !int.TryParse( textBox.Text, out nValue ) || nValue > 223 || nValue == 0 )
           {
             MessageBoxEx.Show( textBox.Text + PreDefine.STR_IP_OUT_RANGE_BOX1, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error );
             textBox.Text = "223";
@@ -503,7 +504,7 @@ namespace VelraNia
         else if( textBox.Name == "_ftxtIPBox2" || textBox.Name == "_ftxtIPBox3" )
         {
           // The middle octets allow 0 to 255, but "00" is rejected. A single "0" is accepted.
-          if( int.Parse( textBox.Text ) > 255 || textBox.Text == "00" )
+          if( !int.TryParse( textBox.Text, out nValue ) || nValue > 255 || textBox.Text == "00" )
           {
             MessageBoxEx.Show( textBox.Text + PreDefine.STR_IP_OUT_RANGE_BOX2, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error );
             textBox.Text = "255";
@@ -514,7 +515,7 @@ namespace VelraNia
         else if( textBox.Name == "_ftxtIPBox4" )
         {
           // The last octet must be 1 to 254.
-          if( int.Parse( textBox.Text ) > 254 || int.Parse( textBox.Text ) == 0 )
+          if( !int.TryParse( textBox.Text, out nValue ) || nValue > 254 || nValue == 0 )
           {
             MessageBoxEx.Show( textBox.Text + PreDefine.STR_IP_OUT_RANGE_BOX4, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error );
             textBox.Text = "254";
@@ -635,7 +636,8 @@ namespace VelraNia
       else
       {
         // Each subnet octet allows 0 to 255, except "00". Any other text is replaced by 255.
-        if( int.Parse( textBox.Text ) > 255 || textBox.Text == "00" )
+        int nValue;
+        if( !int.TryParse( textBox.Text, out nValue ) || nValue > 255 || textBox.Text == "00" )
         {
           MessageBoxEx.Show( textBox.Text + PreDefine.STR_IP_OUT_RANGE_BOX2, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error );
           textBox.Text = "255";
