@@ -461,6 +461,8 @@ namespace VelraNia.Tests
             // Unassigning goes to the station itself, which on another segment does not answer.
             Run(Assigned, "_fBTN_UnAssign", "S-Far");
             Reply(PreDefine.STR_UNASSIGN, DialogResult.Yes);
+            // The progress window stands while the page waits.
+            Window(PreDefine.TASKITEM_UNASSIGN);
 
             Reply(PreDefine.STR_OPERATION_TIMEOUT, DialogResult.OK);
             Idle();

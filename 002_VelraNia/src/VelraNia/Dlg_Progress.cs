@@ -156,6 +156,7 @@ namespace VelraNia
             // progress is closed.
             IntPtr handle = m_ProgressBarDlg.Handle;
             m_ProgressBarDlg.InitializeMember();
+            m_ProgressBarDlg.Show();
             while (!m_bClose)
             {
                 Application.DoEvents();
