@@ -169,7 +169,7 @@ namespace VelraNia.Tests
                     Next(dialog);
                 });
                 Assert.Equal(found[0], FocusedName());
-                Assert.Equal("1/3  " + PreDefine.STR_MATCHING_ITEM, SearchStatus(dialog));
+                Assert.Equal("1/3  " + PreDefine.STR_MATCHING_ITEMS, SearchStatus(dialog));
 
                 InDialog(dialog, () => Next(dialog));
                 InDialog(dialog, () => Next(dialog));
@@ -205,6 +205,9 @@ namespace VelraNia.Tests
                     Next(dialog);
                 });
                 Assert.Equal("G-FIND-02", FocusedName());
+                // Pasted text that is no number empties the box.
+                InDialog(dialog, () => Find<TextBox>(dialog, "_ftxtIPBox1").Text = "1x");
+                Assert.Equal(string.Empty, m_AddIn.Ui(() => Find<TextBox>(dialog, "_ftxtIPBox1").Text));
 
                 InDialog(dialog, delegate
                 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
+using System.Globalization;
 using Microsoft.WindowsServerSolutions.Administration.ObjectModel;
 
 namespace VelraNia
@@ -485,8 +486,8 @@ public class Dlg_SearchClient : Form
             else
             {
                 // Shows the position within the matches, e.g. index 3 of 5 gives "3/5". The plural
-                // label is chosen only when the index is above 1.
-                _ftoolStripStatusLabel.Text = String.Format("{0}/{1}  {2}", nFindIndex, nMatchingcount, ((nFindIndex > 1) ? PreDefine.STR_MATCHING_ITEMS : PreDefine.STR_MATCHING_ITEM));
+                // label is chosen only when the count is above 1.
+                _ftoolStripStatusLabel.Text = String.Format("{0}/{1}  {2}", nFindIndex, nMatchingcount, ((nMatchingcount > 1) ? PreDefine.STR_MATCHING_ITEMS : PreDefine.STR_MATCHING_ITEM));
             }
             _fStatusBar.Visible = true;
             // The form grows by 20 pixels while the status bar is shown and shrinks back when it
@@ -994,6 +995,12 @@ public class Dlg_SearchClient : Form
         // This path covers text that did not come through KeyPress, such as a paste or drop. Here
         // zero is also rejected for the first and last octets, and "00" is rejected for the middle
         // ones, while a single "0" is still accepted there.
+        int nOctet;
+        if (textBox.Text.Length != 0 && !Int32.TryParse(textBox.Text, NumberStyles.None, CultureInfo.InvariantCulture, out nOctet))
+        {
+            textBox.Text = String.Empty;
+            return;
+        }
         if (textBox.Text.Length != 0)
         {
             if ((textBox.Name == "_ftxtIPBox1"))
@@ -1131,6 +1138,12 @@ public class Dlg_SearchClient : Form
     private void MaskIPAddrTo2(TextBox textBox, EventArgs e)
     {
         // Same paste and drop checks as MaskIPAddr2, applied to the upper-bound boxes.
+        int nOctet;
+        if (textBox.Text.Length != 0 && !Int32.TryParse(textBox.Text, NumberStyles.None, CultureInfo.InvariantCulture, out nOctet))
+        {
+            textBox.Text = String.Empty;
+            return;
+        }
         if (textBox.Text.Length != 0)
         {
             if ((textBox.Name == "_ftxtIPBoxTo1"))
@@ -1402,7 +1415,9 @@ public class Dlg_SearchClient : Form
                 _fpanIPAddrBox.Dock = DockStyle.Top;
                 _fpanSearchItem.Controls.Add(_fpanIPAddrBox);
                 InitializeIPAddrBox(IP_SearchType.Single);
+                m_sSearchSTR = String.Empty;
                 SetUIStyle(UIStyle.InitFindNextNoMatchCase);
+                _fBtn_Next.Enabled = false;
             }
             else
             {
