@@ -37,6 +37,7 @@ namespace VelraNia
         /// </summary>
         private Label _flabMessage;
         private NetUSBServers m_businessObj;
+        private string m_shownLocation;
         #endregion
 
         #region "override method"
@@ -170,9 +171,9 @@ namespace VelraNia
         private void _fBtn_Submit_Click(object sender, EventArgs e)
         {
             // Ordinal, case-sensitive comparison: a change in letter case alone counts as a new
-            // name and is sent. Since Location was cut to 20 characters on load, an untouched box
-            // always compares equal and nothing is sent.
-            if (String.Compare(this.m_businessObj.Location, this._ftxtName.Text) != 0) {
+            // name and is sent. Since the shown Location was cut to 20 characters on load, an
+            // untouched box always compares equal and nothing is sent.
+            if (String.Compare(this.m_shownLocation, this._ftxtName.Text) != 0) {
                 // The progress bar is created before the request is sent, so the task item exists
                 // when the set-location work reports on it.
                 TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.CreateProgressBar
@@ -201,14 +202,14 @@ namespace VelraNia
         {
             this.Icon = VelraNiaTopLevel.GenericIcon;
             this.Text = PreDefine.DLG_SETLOCATION_TXT;
-            // Cuts the stored Location itself, not only the text shown, so a name longer than 20
-            // characters stays cut on the business object even if the dialog is cancelled. The
-            // limit matches the textbox MaxLength of 20; e.g. a 25-character name keeps characters
-            // 0 to 19.
-            if (this.m_businessObj.Location.Length > 20) {
-                this.m_businessObj.Location = this.m_businessObj.Location.Substring(0, 20);
+            // Cuts only the text shown, so the stored Location on the business object stays whole.
+            // The limit matches the textbox MaxLength of 20; e.g. a 25-character name keeps
+            // characters 0 to 19.
+            this.m_shownLocation = this.m_businessObj.Location;
+            if (this.m_shownLocation.Length > 20) {
+                this.m_shownLocation = this.m_shownLocation.Substring(0, 20);
             }
-            this._ftxtName.Text = this.m_businessObj.Location;
+            this._ftxtName.Text = this.m_shownLocation;
             this._fBtn_Submit.Text = PreDefine.STR_SUBMIT;
             this._fBtn_Cancel.Text = PreDefine.STR_CANCEL;
             this._flabName.Text = PreDefine.STR_LOCATION_NAME + " :";
