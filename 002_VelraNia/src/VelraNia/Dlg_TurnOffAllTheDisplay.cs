@@ -242,8 +242,8 @@ namespace VelraNia
                         if (!flag)
                         {
                             m_Error_NAME.Add(COBN.Name);
-                            m_Error_IP.Add(COBN.IP.ToString());
-                            m_Error_MAC.Add(COBN.MAC.ToString());
+                            m_Error_IP.Add(CommFun.Uint2IPaddress(COBN.IP));
+                            m_Error_MAC.Add(CommFun.Uint2MacAddress(COBN.MAC));
                         }
                     }
                 }
@@ -275,8 +275,8 @@ namespace VelraNia
                         if (!flag)
                         {
                             m_Error_NAME.Add(COBN.Name);
-                            m_Error_IP.Add(COBN.IP.ToString());
-                            m_Error_MAC.Add(COBN.MAC.ToString());
+                            m_Error_IP.Add(CommFun.Uint2IPaddress(COBN.IP));
+                            m_Error_MAC.Add(CommFun.Uint2MacAddress(COBN.MAC));
                         }
                     }
                 }
@@ -389,7 +389,7 @@ namespace VelraNia
             _fBtn_Submit.Enabled = bEnable;
             _fComboBox.Enabled = bEnable;
             _fBtn_Cancel.Enabled = bEnable;
-            this.ControlBox = this.Enabled;
+            this.ControlBox = bEnable;
         }
 
         /// <summary>
@@ -401,6 +401,7 @@ namespace VelraNia
             SetUIEnable(false);
 
             m_WaitReplyThread = new Thread(new ThreadStart(WaitReplyThread));
+            m_WaitReplyThread.IsBackground = true;
             m_WaitReplyThread.Start();
         }
 
@@ -419,12 +420,12 @@ namespace VelraNia
         /// <summary>
         /// Runs off the UI thread. After a fixed 1 s pause it polls
         /// MyCustomWinformControl.m_bContinueMultiThread every 300 ms, logging each pass, and keeps
-        /// looping while the flag stays false.
+        /// looping while the flag stays false and the form is not disposed.
         /// </summary>
         void WaitReplyThread()
         {
             Thread.Sleep(1000);
-            while (MyCustomWinformControl.m_bContinueMultiThread == false)
+            while (MyCustomWinformControl.m_bContinueMultiThread == false && !this.IsDisposed)
             {
                 CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
                 Thread.Sleep(300);
@@ -437,7 +438,20 @@ namespace VelraNia
 
             // Invoke runs the callback on the thread that owns the form's controls and blocks this
             // thread until it returns.
-            this.Invoke(new InvokeMethodTriggerUIDelegate(TriggerUI_ComboBoxValueList), bytes[0]);
+            if (this.IsDisposed)
+            {
+                return;
+            }
+            try
+            {
+                this.Invoke(new InvokeMethodTriggerUIDelegate(TriggerUI_ComboBoxValueList), bytes[0]);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
 
