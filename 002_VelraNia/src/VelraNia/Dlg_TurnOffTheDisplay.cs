@@ -37,6 +37,10 @@ namespace VelraNia
         /// dialog overwrites the reference.
         /// </summary>
         private static Thread m_WaitReplyThread;
+        /// <summary>
+        /// Set once the dialog has closed, so the worker stops polling and skips the UI update.
+        /// </summary>
+        private volatile bool m_bStopWaitReply;
 
         protected override void Dispose(bool disposing)
         {
@@ -131,6 +135,7 @@ namespace VelraNia
 
             // Blocks until a button handler sets DialogResult and closes the form.
             DialogResult dlgResult = this.ShowDialog();
+            m_bStopWaitReply = true;
             return dlgResult;
         }
 
@@ -219,21 +224,33 @@ namespace VelraNia
 
         /// <summary>
         /// Runs on the worker thread. It sleeps one second, then polls every 300 ms for as long as
-        /// the flag stays false, with no time limit.
+        /// the flag stays false and the dialog is still open.
         /// </summary>
         private void WaitReplyThread()
         {
             Thread.Sleep(1000);
 
-            while (!MyCustomWinformControl.m_bContinueMultiThread)
+            while (!MyCustomWinformControl.m_bContinueMultiThread && !m_bStopWaitReply)
             {
                 CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
                 Thread.Sleep(300);
             }
 
+            if (m_bStopWaitReply)
+            {
+                return;
+            }
+
             byte byValue = TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.GetDisplayPowersavingValue();
             // Invoke runs the mapping on the UI thread and blocks this thread until it returns.
-            this.Invoke(new InvokeMethodTriggerUIDelegate(TriggerUI_ComboBoxValueList), byValue);
+            try
+            {
+                this.Invoke(new InvokeMethodTriggerUIDelegate(TriggerUI_ComboBoxValueList), byValue);
+            }
+            catch (InvalidOperationException ex)
+            {
+                CommFun.DebugTrace(DEBUG_TAG.HIGHLIGHT, ex.ToString());
+            }
         }
         #endregion
 
