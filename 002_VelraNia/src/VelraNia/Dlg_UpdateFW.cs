@@ -92,7 +92,8 @@ namespace VelraNia
 		}
 		public void SetBTNBrowse()
 		{
-			OpenFileDialog openFileDialog1 = new OpenFileDialog();
+			using (OpenFileDialog openFileDialog1 = new OpenFileDialog())
+			{
 			
 			openFileDialog1.Filter = "Bin File (*.bin)|*.bin|All Files(*.*)|*.*||";
 			openFileDialog1.FilterIndex = 1;
@@ -126,6 +127,7 @@ namespace VelraNia
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Error);
 				}				
+			}
 			}
 		}
 		private void SetUI_Updating(bool bRet)
