@@ -73,7 +73,6 @@ namespace VelraNia
                     }
                     MessageBoxEx.Show(sErrorMessage, PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // On failure the progress bar is cleared here so the caller does not have to.
-                    // An exception, however, leaves retVal true and the bar untouched.
                     StartBackgroundTask_DeleteProgressBar(false);
                     retVal = false;
                 }
@@ -81,6 +80,8 @@ namespace VelraNia
             catch (Exception ex)
             {
                 MessageBoxEx.Show(string.Format("Exception = {0}", ex), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                retVal = false;
             }
             return retVal;
         }
@@ -155,6 +156,8 @@ namespace VelraNia
             catch (Exception ex)
             {
                 MessageBoxEx.Show(string.Format("Exception = {0}", ex), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                retVal = false;
             }
             return retVal;
         }
@@ -207,6 +210,8 @@ namespace VelraNia
             catch (Exception ex)
             {
                 MessageBoxEx.Show(string.Format("Exception = {0}", ex), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                retVal = false;
             }
             // The buffer is released on both the success and the exception path, because the catch
             // block does not rethrow.
@@ -257,6 +262,8 @@ namespace VelraNia
             catch (Exception ex)
             {
                 MessageBoxEx.Show(string.Format("Exception = {0}", ex), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                retVal = false;
             }
             return retVal;
         }
@@ -310,6 +317,8 @@ namespace VelraNia
             catch (Exception ex)
             {
                 MessageBoxEx.Show(string.Format("Exception = {0}", ex), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                retVal = false;
             }
 
             // This frees the password memory on both the success and the failure path.
@@ -375,6 +384,8 @@ namespace VelraNia
             catch (Exception ex)
             {
                 MessageBoxEx.Show(string.Format("Exception = {0}", ex), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                retVal = false;
             }
             return retVal;
         }
@@ -430,6 +441,8 @@ namespace VelraNia
             catch (Exception ex)
             {
                 MessageBoxEx.Show(string.Format("Exception = {0}", ex), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                retVal = false;
             }
             return retVal;
         }
@@ -473,6 +486,8 @@ namespace VelraNia
             catch (Exception ex)
             {
                 MessageBoxEx.Show(string.Format("Exception = {0}", ex), PreDefine.STR_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StartBackgroundTask_DeleteProgressBar(false);
+                retVal = false;
             }
             return retVal;
         }
@@ -554,6 +569,7 @@ namespace VelraNia
                 // nCount is passed through as given. Nothing here checks it against the number of
                 // entries in StationMacList.
                 nRet = ServiceClientAPI.est_set_wms_backup_station(nCount, mac_string);
+                Marshal.FreeCoTaskMem(mac_string);
                 if (nRet < 0)
                 {
                     StartBackgroundTask_DeleteProgressBar(false);
