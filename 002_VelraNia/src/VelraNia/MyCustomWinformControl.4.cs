@@ -57,9 +57,9 @@ namespace VelraNia
                         existHostName = listView.TableModel.Rows[j].Cells[0].Text;
                         existHotkey = listView.TableModel.Rows[j].Cells[1].Text;
 
-                        // Host names are matched case-sensitively here, while
-                        // CheckHostPCItemIsExsit matches them ignoring case.
-                        if (tempHostName == existHostName)
+                        // Host names are matched ignoring case here, as in
+                        // CheckHostPCItemIsExsit.
+                        if (string.Compare(tempHostName, existHostName, true) == 0)
                         {
                             bIsExist = true;
                             
