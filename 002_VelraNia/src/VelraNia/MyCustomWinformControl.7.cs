@@ -463,8 +463,7 @@ namespace VelraNia
 
             int controls = GroupPanel.Controls.Count;
 
-            // The top group has ten cases but only nine slots, so a count of 10 reuses slot 9 and
-            // replaces its button.
+            // The top group has ten cases and ten slots, so a count of 10 uses slot 10.
             if (GroupPanel == _fpanelR_Top)
             {
                 switch (controls)
@@ -516,7 +515,7 @@ namespace VelraNia
                         }
                     case 10:
                         {
-                            BtnPanel = _fpnT_BTN_9;
+                            BtnPanel = _fpnT_BTN_10;
                             break;
                         }
 
