@@ -67,6 +67,8 @@ namespace VelraNia
                                        24,
                                        24,
                                        rate);
+
+            File.Delete(sCursorName);
         }
 
         public void StartBusyCursor()
@@ -246,6 +248,10 @@ namespace VelraNia
 
 
             //create context menu
+            if (m_TaskContextMenu != null)
+            {
+                m_TaskContextMenu.Dispose();
+            }
             m_TaskContextMenu = new ContextMenuStrip();
             m_TaskContextMenu.RenderMode = ToolStripRenderMode.System;
             m_TaskContextMenu.Items.AddRange(m_DeviceMenuItems);
@@ -289,21 +295,24 @@ namespace VelraNia
                 if (bFlag == true)
                 {
                     //Create
-                    RegistryKey regWMSHotkey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service");
-                    //成功创建一个SubKey之后,可使用RegistryKey的SetValue方法设定主键的内容.
-                    regWMSHotkey.SetValue(strWMSHotkey, Host_hotkey.HotKey, RegistryValueKind.String);
+                    using (RegistryKey regWMSHotkey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service"))
+                    {
+                        //成功创建一个SubKey之后,可使用RegistryKey的SetValue方法设定主键的内容.
+                        regWMSHotkey.SetValue(strWMSHotkey, Host_hotkey.HotKey, RegistryValueKind.String);
+                    }
                 }
                 else
                 {
                     //Delete
-                    RegistryKey regWMSHotkey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service");
-
-                    //Check Key
-                    if (regWMSHotkey.GetValue(strWMSHotkey) == null)
+                    using (RegistryKey regWMSHotkey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service"))
                     {
-                        return;
+                        //Check Key
+                        if (regWMSHotkey.GetValue(strWMSHotkey) == null)
+                        {
+                            return;
+                        }
+                        regWMSHotkey.DeleteValue(strWMSHotkey);
                     }
-                    regWMSHotkey.DeleteValue(strWMSHotkey);
 
                 }
             }
@@ -321,7 +330,7 @@ namespace VelraNia
         /// </summary>
         private string GetReg_WMSHotkey(string sHostname)
         {
-            RegistryKey regWMSHotkey;
+            RegistryKey regWMSHotkey = null;
             string strWMSHotkey = string.Format("WMSHOTKEY_{0}", sHostname);
             string sHotkey = string.Empty;
 
@@ -344,6 +353,13 @@ namespace VelraNia
             {
                 CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
                 CommFun.DebugTrace(string.Format("Exception= {0}", ex.ToString()));
+            }
+            finally
+            {
+                if (regWMSHotkey != null)
+                {
+                    regWMSHotkey.Close();
+                }
             }
             return sHotkey;
 
@@ -451,7 +467,7 @@ namespace VelraNia
             bool bFaiover = true;
 
             RegistryKey reg_key = Registry.LocalMachine;
-            RegistryKey regWMSFailover;
+            RegistryKey regWMSFailover = null;
             string sValue = string.Empty;
 
             try
@@ -494,6 +510,13 @@ namespace VelraNia
                 CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
                 CommFun.DebugTrace(string.Format("Exception = {0}", ex.ToString()));
             }
+            finally
+            {
+                if (regWMSFailover != null)
+                {
+                    regWMSFailover.Close();
+                }
+            }
             return bFaiover;
 
 
@@ -508,10 +531,11 @@ namespace VelraNia
         {
             try
             {
-                RegistryKey regWMSFailover = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service");
-
-                //Create
-                regWMSFailover.SetValue("WMS_FAILOVER_HOST", bFlag, RegistryValueKind.DWord);
+                using (RegistryKey regWMSFailover = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service"))
+                {
+                    //Create
+                    regWMSFailover.SetValue("WMS_FAILOVER_HOST", bFlag, RegistryValueKind.DWord);
+                }
                 CommFun.DebugTrace(DEBUG_TAG.METHOD, string.Format("SetReg_FailoverHost: {0}", bFlag));
 
             }
@@ -531,7 +555,7 @@ namespace VelraNia
             bool bFaiover = true;
 
             RegistryKey reg_key = Registry.LocalMachine;
-            RegistryKey regWMSFailover;
+            RegistryKey regWMSFailover = null;
             string sValue = string.Empty;
 
             try
@@ -572,6 +596,13 @@ namespace VelraNia
                 CommFun.TraceMethodInfo(METHOD_STATUS.RUNING);
                 CommFun.DebugTrace(string.Format("Exception = {0}", ex.ToString()));
             }
+            finally
+            {
+                if (regWMSFailover != null)
+                {
+                    regWMSFailover.Close();
+                }
+            }
             return bFaiover;
 
 
@@ -582,10 +613,11 @@ namespace VelraNia
         {
             try
             {
-                RegistryKey regWMSFailover = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service");
-
-                //Create
-                regWMSFailover.SetValue(REGKEY_FAILOVER_STATION, bFlag, RegistryValueKind.DWord);
+                using (RegistryKey regWMSFailover = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Generic\WMS Zero Client Service"))
+                {
+                    //Create
+                    regWMSFailover.SetValue(REGKEY_FAILOVER_STATION, bFlag, RegistryValueKind.DWord);
+                }
                 CommFun.DebugTrace(DEBUG_TAG.METHOD, string.Format("SetReg_FailoverStation: {0}", bFlag));
 
             }
@@ -655,21 +687,21 @@ namespace VelraNia
             Rectangle m_Rec = new Rectangle(0, 0, this.Width, 25);
             // An angle of 90 degrees makes the gradient go from top to bottom, from white to the
             // background color, across a band 25 pixels high.
-            LinearGradientBrush mylineGradientBursh = new LinearGradientBrush(m_Rec, Color.White, m_colBackgroundColor, (float)(90.0));
-            graphics.FillRectangle(mylineGradientBursh, m_Rec);
+            using (LinearGradientBrush mylineGradientBursh = new LinearGradientBrush(m_Rec, Color.White, m_colBackgroundColor, (float)(90.0)))
+            {
+                graphics.FillRectangle(mylineGradientBursh, m_Rec);
+            }
             ControlPaint.DrawBorder(graphics, e.ClipRectangle, Color.LightSteelBlue, ButtonBorderStyle.Solid);
-            e.Dispose();
         }
 
         private void TittleLabel_OnPaint(object sender, PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
             Rectangle m_Rec = new Rectangle(0, 0, this.Width, 25);
-            LinearGradientBrush mylineGradientBursh = new LinearGradientBrush(m_Rec, Color.LightBlue, Color.White, LinearGradientMode.Vertical);
-
-            graphics.FillRectangle(mylineGradientBursh, m_Rec);
-
-            e.Dispose();
+            using (LinearGradientBrush mylineGradientBursh = new LinearGradientBrush(m_Rec, Color.LightBlue, Color.White, LinearGradientMode.Vertical))
+            {
+                graphics.FillRectangle(mylineGradientBursh, m_Rec);
+            }
         }
 
         /// <summary>
