@@ -359,10 +359,14 @@ namespace VelraNia
 
 
             }
-            catch
+            catch (Exception ex)
             {
-                 // Any exception from the steps above ends construction quietly with no message,
+                 // Any exception from the steps above ends construction with an error message,
                  // leaving the later steps undone.
+                 UIThread( delegate { MessageBox.Show( ex.Message,
+                                                     PreDefine.g_TOP_MANAGER_TITLE, 
+                                                     MessageBoxButtons.OK, 
+                                                     MessageBoxIcon.Error); } );
                  return;
             }
 
@@ -415,10 +419,21 @@ namespace VelraNia
             // access to the registry.
             RegInfo = Registry.LocalMachine.CreateSubKey(temp1);
 
-            // A missing value makes GetValue return null and ToString throw, and a non-numeric one
-            // makes int.Parse throw. Neither is caught here.
-            temp = RegInfo.GetValue(PreDefine.g_HPZeroClientManagerTopLevel_REGISTRY_ROW_SIZE).ToString();
-            PreDefine.g_nRowSize = int.Parse(temp);
+            // A missing value is left for ReadObjectRowSize_FromRegistry to default, and a
+            // non-numeric one makes int.Parse throw, which is not caught here.
+            try
+            {
+                object oValue = RegInfo.GetValue(PreDefine.g_HPZeroClientManagerTopLevel_REGISTRY_ROW_SIZE);
+                if (oValue != null)
+                {
+                    temp = oValue.ToString();
+                    PreDefine.g_nRowSize = int.Parse(temp);
+                }
+            }
+            finally
+            {
+                RegInfo.Close();
+            }
 
 
 			CommFun.DebugTrace("leave   SetRegistry_ReadValue_VelraNia<<<<");
@@ -472,6 +487,10 @@ namespace VelraNia
                temp = "2";
                iniReg.SetValue(PreDefine.g_HPZeroClientManagerTopLevel_REGISTRY_ROW_SIZE, temp );
                PreDefine.g_nRowSize = int.Parse(temp);
+			}
+			finally
+			{
+               iniReg.Close();
 			}
 
 
