@@ -434,7 +434,7 @@ namespace VelraNia
 
             // The value passed is always 0, the first byte of int 0. TriggerUI_ComboBoxValueList
             // maps 0 through its default case, so the combo starts on its last entry.
-            byte[] bytes = BitConverter.GetBytes((int)0);
+            byte[] bytes = BitConverter.GetBytes(0);
 
             // Invoke runs the callback on the thread that owns the form's controls and blocks this
             // thread until it returns.
@@ -678,7 +678,7 @@ namespace VelraNia
 
             m_fontTableHeader = new System.Drawing.Font(SystemFonts.MenuFont.Name, 8f, FontStyle.Regular, GraphicsUnit.Point);
             m_fontHightlightBold = new System.Drawing.Font(SystemFonts.MenuFont.Name, 9f, FontStyle.Bold, GraphicsUnit.Point);
-            m_fontButton = new Font(SystemFonts.MenuFont.Name, (float)8.25);
+            m_fontButton = new Font(SystemFonts.MenuFont.Name, 8.25f);
 
             m_cellFailStyle = new CellStyle();
             m_cellFailStyle.BackColor = Color.FromArgb(192, Color.Red);

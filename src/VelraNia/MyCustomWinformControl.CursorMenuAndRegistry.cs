@@ -687,7 +687,7 @@ namespace VelraNia
             Rectangle m_Rec = new Rectangle(0, 0, this.Width, 25);
             // An angle of 90 degrees makes the gradient go from top to bottom, from white to the
             // background color, across a band 25 pixels high.
-            using (LinearGradientBrush mylineGradientBursh = new LinearGradientBrush(m_Rec, Color.White, m_colBackgroundColor, (float)(90.0)))
+            using (LinearGradientBrush mylineGradientBursh = new LinearGradientBrush(m_Rec, Color.White, m_colBackgroundColor, 90f))
             {
                 graphics.FillRectangle(mylineGradientBursh, m_Rec);
             }
