@@ -200,8 +200,8 @@ namespace VelraNia
             bool bCheck = false;
             // One object is reused for every row; its Name, IP and MAC are overwritten before each
             // send.
-            NetUSBServers COBN;
-            COBN = new NetUSBServers();
+            NetUSBServers rowStation;
+            rowStation = new NetUSBServers();
 
             // Cleared so each submit reports only its own unmatched stations.
             m_Error_NAME.Clear();
@@ -216,23 +216,23 @@ namespace VelraNia
                 {
                     bool flag = false;
                     bCheck = m_obtStationEditlvi.TableModel.Rows[i].Cells[0].Checked;
-                    COBN.Name = m_obtStationEditlvi.TableModel.Rows[i].Cells[1].Text;
+                    rowStation.Name = m_obtStationEditlvi.TableModel.Rows[i].Cells[1].Text;
                     // Cells 3 and 5 hold the displayed IP text and the raw MAC stored by
                     // UpdateBackupStationList. The MAC is parsed back from that raw value with
                     // Convert.ToUInt64, not from the formatted text in cell 4.
-                    COBN.IP = CommFun.IPAddress2Uint(m_obtStationEditlvi.TableModel.Rows[i].Cells[3].Text);
-                    COBN.MAC =
+                    rowStation.IP = CommFun.IPAddress2Uint(m_obtStationEditlvi.TableModel.Rows[i].Cells[3].Text);
+                    rowStation.MAC =
                         Convert.ToUInt64(m_obtStationEditlvi.TableModel.Rows[i].Cells[5].Data.ToString());
 
                     if (bCheck)
                     {
                         // Linear search by MAC. The first match sends the value and stops, so each
                         // ticked row causes at most one send.
-                        foreach (NetUSBServers COBNClient in m_AssignedNetUSBServers)
+                        foreach (NetUSBServers listedStation in m_AssignedNetUSBServers)
                         {
-                            if (COBNClient.MAC == COBN.MAC)
+                            if (listedStation.MAC == rowStation.MAC)
                             {
-                                TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.SetDisplayPowersavingValue(COBN, bytes[0]);
+                                TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.SetDisplayPowersavingValue(rowStation, bytes[0]);
                                 flag = true;
                                 break;
                             }
@@ -241,9 +241,9 @@ namespace VelraNia
                         // are never looked up or reported.
                         if (!flag)
                         {
-                            m_Error_NAME.Add(COBN.Name);
-                            m_Error_IP.Add(CommFun.Uint2IPaddress(COBN.IP));
-                            m_Error_MAC.Add(CommFun.Uint2MacAddress(COBN.MAC));
+                            m_Error_NAME.Add(rowStation.Name);
+                            m_Error_IP.Add(CommFun.Uint2IPaddress(rowStation.IP));
+                            m_Error_MAC.Add(CommFun.Uint2MacAddress(rowStation.MAC));
                         }
                     }
                 }
@@ -256,27 +256,27 @@ namespace VelraNia
                 {
                     bool flag = false;
                     bCheck = m_obtStationEditlvi.TableModel.Rows[i].Cells[0].Checked;
-                    COBN.Name = m_obtStationEditlvi.TableModel.Rows[i].Cells[1].Text;
-                    COBN.IP = CommFun.IPAddress2Uint(m_obtStationEditlvi.TableModel.Rows[i].Cells[3].Text);
-                    COBN.MAC =
+                    rowStation.Name = m_obtStationEditlvi.TableModel.Rows[i].Cells[1].Text;
+                    rowStation.IP = CommFun.IPAddress2Uint(m_obtStationEditlvi.TableModel.Rows[i].Cells[3].Text);
+                    rowStation.MAC =
                         Convert.ToUInt64(m_obtStationEditlvi.TableModel.Rows[i].Cells[5].Data.ToString());
 
                     if (bCheck)
                     {
-                        foreach (NetUSBServers COBNClient in m_ScanNetUSBServers)
+                        foreach (NetUSBServers listedStation in m_ScanNetUSBServers)
                         {
-                            if (COBNClient.MAC == COBN.MAC)
+                            if (listedStation.MAC == rowStation.MAC)
                             {
-                                TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.SetDisplayPowersavingValue(COBN, bytes[0]);
+                                TopLevelTabPageProvider.m_SubTabPage.m_MyCustomWinformControl.SetDisplayPowersavingValue(rowStation, bytes[0]);
                                 flag = true;
                                 break;
                             }
                         }
                         if (!flag)
                         {
-                            m_Error_NAME.Add(COBN.Name);
-                            m_Error_IP.Add(CommFun.Uint2IPaddress(COBN.IP));
-                            m_Error_MAC.Add(CommFun.Uint2MacAddress(COBN.MAC));
+                            m_Error_NAME.Add(rowStation.Name);
+                            m_Error_IP.Add(CommFun.Uint2IPaddress(rowStation.IP));
+                            m_Error_MAC.Add(CommFun.Uint2MacAddress(rowStation.MAC));
                         }
                     }
                 }
