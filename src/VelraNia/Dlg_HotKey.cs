@@ -29,16 +29,15 @@ namespace VelraNia
         private static Thread m_WaitReplyThread;
 
         /// <summary>
-        /// This field is static, so the table object and its event handlers persist across dialog
-        /// instances. InitializeHostPCListView adds another BeginEditing handler each time
-        /// OnShowDialog runs.
+        /// This field is static, so the table object persists across dialog instances.
+        /// InitializeHostPCListView adds the BeginEditing handler each time OnShowDialog runs, and
+        /// OnShowDialog removes it once the dialog has closed.
         /// </summary>
         public static ObjectTable.Models.Table m_obtHostPCEditlvi = new ObjectTable.Models.Table();
 
         public Dlg_HotKey()
         {
             InitializeComponent();
-            FormClosed += delegate { m_obtHostPCEditlvi.BeginEditing -= new ObjectTable.Events.CellEditEventHandler(m_obtHostPCEditlvi_BeginEditing); };
         }
         public DialogResult OnShowDialog()
         {
@@ -54,6 +53,7 @@ namespace VelraNia
             Dlg_UpdateHostPCList(true);
 
             DialogResult drDlgResult = ShowDialog();
+            m_obtHostPCEditlvi.BeginEditing -= new ObjectTable.Events.CellEditEventHandler(m_obtHostPCEditlvi_BeginEditing);
 
             return drDlgResult;
         }
