@@ -154,6 +154,7 @@ namespace VelraNia
             // Reading Handle forces the handle to be created on this background thread, and later
             // InvokeRequired checks are made against that thread, which runs them until the
             // progress is closed.
+            Dlg_Progress dlg = m_ProgressBarDlg;
             IntPtr handle = m_ProgressBarDlg.Handle;
             m_ProgressBarDlg.InitializeMember();
             m_ProgressBarDlg.Show();
@@ -162,6 +163,9 @@ namespace VelraNia
                 Application.DoEvents();
                 Thread.Sleep(100);
             }
+            // The owner thread removes its own window before it ends. Dispose, not Close: a
+            // message box opened meanwhile disables the window, and Close leaves a disabled form.
+            dlg.Dispose();
 
         }
 

@@ -461,12 +461,13 @@ namespace VelraNia.Tests
             // Unassigning goes to the station itself, which on another segment does not answer.
             Run(Assigned, "_fBTN_UnAssign", "S-Far");
             Reply(PreDefine.STR_UNASSIGN, DialogResult.Yes);
-            // The progress window stands while the page waits.
-            Window(PreDefine.TASKITEM_UNASSIGN);
+            // The progress window stands while the page waits, and closes with the task.
+            Form progress = Window(PreDefine.TASKITEM_UNASSIGN);
 
             Reply(PreDefine.STR_OPERATION_TIMEOUT, DialogResult.OK);
             Idle();
             Assert.NotNull(Cell(Assigned, "S-Far", 1));
+            Assert.True(Closed(progress));
         }
 
         [Fact]
