@@ -94,9 +94,9 @@ namespace VelraNia
         /// </summary>
         public int GetWMSStationCount()
         {
-            // Returns one less than ParseWMSStationCount, which has already dropped the leading
-            // block. For example, three station blocks plus the leading one parse to 3 and return
-            // 2, while empty output or an exception returns -1.
+            // Returns ParseWMSStationCount, which has already dropped the leading block. For
+            // example, three station blocks plus the leading one return 3, while empty output or
+            // an exception returns 0.
             int iStationCOunt = 0;
             string sMsg = string.Empty;
             try
@@ -115,9 +115,6 @@ namespace VelraNia
                 CommFun.DebugTrace(string.Format("Count = {0}", iStationCOunt));
                 CommFun.DebugTrace(string.Format("Exception = Error in wms script : {0}\r\n", ex.Message));
             }
-            
-            // 003- 回傳數計算( 扣除第一個非Server的字串)  
-            iStationCOunt -= 1;
 
             return iStationCOunt;
         }

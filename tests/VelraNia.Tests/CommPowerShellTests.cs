@@ -76,6 +76,7 @@ namespace VelraNia.Tests
 
             // A second query on the instance counts each station once.
             Assert.Equal(3, ps.GetWMSStationCount(out sText, out qNames));
+            Assert.Equal(3, ps.GetWMSStationCount());
         }
 
         [Fact]
